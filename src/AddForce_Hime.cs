@@ -1,0 +1,67 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class AddForce_Hime : UnityEngine.MonoBehaviour
+{
+	public float MoveX;
+	public float MoveY;
+	public float RotationZ;
+
+	public AddForce_Hime()
+	{
+		MoveX = 0.2f;
+		MoveY = 0.2f;
+		RotationZ = 0.2f;
+	}
+	public virtual void Start()
+	{
+		// Stays idle until an AddForce trigger hit turns it on; only then does Update move the
+		// object.
+		enabled = false;
+	}
+	/// <summary>
+	/// Moves the object every frame by a fixed step, so the speed depends on frame rate.
+	/// </summary>
+	public virtual void Update()
+	{
+		float x = transform.position.x + MoveX;
+		Vector3 position = transform.position;
+		float x2;
+		position.x = x2 = x;
+		Vector3 position2;
+		transform.position = position2 = position;
+		float y = transform.position.y + MoveY;
+		position = transform.position;
+		float y2;
+		position.y = y2 = y;
+		transform.position = (position2 = position);
+		// Adds straight to the raw quaternion z component rather than to an Euler angle.
+		float z = transform.rotation.z + RotationZ;
+		Quaternion rotation = transform.rotation;
+		float z2;
+		rotation.z = z2 = z;
+		Quaternion rotation2;
+		transform.rotation = (rotation2 = rotation);
+	}
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag == "AddForce")
+		{
+			this.enabled = true;
+			// Turns the collider off so a later trigger cannot fire again or flip the direction a
+			// second time.
+			this.collider.enabled = false;
+			// When the hit comes from the right or from exactly the same x, the object is thrown
+			// left and spins the other way.
+			if (transform.position.x - other.transform.position.x <= 0)
+			{
+				MoveX *= -1;
+				RotationZ *= -1;
+			}
+			if (transform.transform.gameObject.tag == "Enemy")
+			{
+				SendMessage("OnDeadKan", options: UnityEngine.SendMessageOptions.DontRequireReceiver);
+			}
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class BigEnemy1 : UnityEngine.MonoBehaviour
+{
+	public BigEnemy1()
+	{
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class M_TextureChange : MonoBehaviour
+{
+    public Texture Texture01;
+
+    /// <summary>
+    /// renderer.material gives this object its own material copy, so objects sharing the original
+    /// material keep their texture.
+    /// </summary>
+    public virtual void Start()
+    {
+        this.renderer.material.mainTexture = Texture01;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

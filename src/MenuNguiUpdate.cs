@@ -1,0 +1,112 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class MenuNguiUpdate : MonoBehaviour
+{
+    public UILabel LabelObj0;
+
+    public UILabel LabelObj1;
+
+    public UILabel LabelObj2;
+
+    public UILabel LabelObj3;
+
+    public UILabel TotalGold;
+
+    public UIWidget CharacterItem0;
+
+    public UIWidget CharacterItem1;
+
+    public UIWidget CharacterItem2;
+
+    public UIWidget CharacterItem3;
+
+    private float time_interval;
+
+    /// <summary>
+    /// Refreshes every 0.3 s instead of every frame. PlayerPrefs.GetInt returns 0 for a missing
+    /// key, so a fresh install shows "Lv.0", 0 gold and character 0 as selected.
+    /// </summary>
+    public virtual void Update()
+    {
+        time_interval += Time.deltaTime;
+        if (!(time_interval < 0.3f))
+        {
+            // Resetting to zero instead of subtracting keeps a long frame from causing
+            // back-to-back refreshes.
+            time_interval = (float)0;
+            LabelObj0.text = RuntimeServices.op_Addition("Lv.", PlayerPrefs.GetInt("LevelUp0").ToString());
+            LabelObj1.text = RuntimeServices.op_Addition("Lv.", PlayerPrefs.GetInt("LevelUp1").ToString());
+            LabelObj2.text = RuntimeServices.op_Addition("Lv.", PlayerPrefs.GetInt("LevelUp2").ToString());
+            LabelObj3.text = RuntimeServices.op_Addition("Lv.", PlayerPrefs.GetInt("LevelUp3").ToString());
+            TotalGold.text = PlayerPrefs.GetInt("TotalGold").ToString();
+            // All four buttons are first made clickable and opaque, so only the current selection
+            // ends up dimmed. The collider sits on each widget's parent.
+            CharacterItem0.gameObject.transform.parent.gameObject.collider.enabled = true;
+            CharacterItem1.gameObject.transform.parent.gameObject.collider.enabled = true;
+            CharacterItem2.gameObject.transform.parent.gameObject.collider.enabled = true;
+            CharacterItem3.gameObject.transform.parent.gameObject.collider.enabled = true;
+            int characterNo;
+            Color color = CharacterItem0.color;
+            color.a = 1;
+            CharacterItem0.color = color;
+            Color color2 = CharacterItem1.color;
+            color2.a = 1;
+            CharacterItem1.color = color2;
+            Color color3 = CharacterItem2.color;
+            color3.a = 1;
+            CharacterItem2.color = color3;
+            Color color4 = CharacterItem3.color;
+            color4.a = 1;
+            CharacterItem3.color = color4;
+            // Only CharacterNo 0 to 3 is disabled and dimmed to 30% alpha. Any other value leaves
+            // all four selectable.
+            characterNo = PlayerPrefs.GetInt("CharacterNo");
+            if (characterNo == 0)
+            {
+                CharacterItem0.gameObject.transform.parent.gameObject.collider.enabled = false;
+                Color color5 = CharacterItem0.color;
+                color5.a = 0.3f;
+                CharacterItem0.color = color5;
+            }
+            else
+            {
+                if (characterNo == 1)
+                {
+                    CharacterItem1.gameObject.transform.parent.gameObject.collider.enabled = false;
+                    Color color6 = CharacterItem1.color;
+                    color6.a = 0.3f;
+                    CharacterItem1.color = color6;
+                }
+                else
+                {
+                    if (characterNo == 2)
+                    {
+                        CharacterItem2.gameObject.transform.parent.gameObject.collider.enabled = false;
+                        Color color7 = CharacterItem2.color;
+                        color7.a = 0.3f;
+                        CharacterItem2.color = color7;
+                    }
+                    else
+                    {
+                        if (characterNo == 3)
+                        {
+                            CharacterItem3.gameObject.transform.parent.gameObject.collider.enabled = false;
+                            Color color8 = CharacterItem3.color;
+                            color8.a = 0.3f;
+                            CharacterItem3.color = color8;
+                        }
+                    }
+                }
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

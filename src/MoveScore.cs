@@ -1,0 +1,49 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class MoveScore : MonoBehaviour
+{
+    public GameObject TargetObj;
+
+    private float Score;
+
+    private float time_update;
+
+    public MoveScore()
+    {
+        time_update = 0.5f;
+    }
+
+    /// <summary>
+    /// Every 0.5 s the score becomes the absolute height of TargetObj, floored and overwriting
+    /// St.St_ScoreInt. For example, y = -12.7 gives 12 and the text "12M".
+    /// </summary>
+    public virtual void Update()
+    {
+        time_update += Time.deltaTime;
+        if (!(time_update < 0.5f))
+        {
+            time_update -= 0.5f;
+            Score = (float)Mathf.Abs(TargetObj.transform.position.y);
+            St.St_ScoreInt = (float)Mathf.Floor(Score * 1);
+            if (St.Languag)
+            {
+                St.Ltext = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, (object)(float)(St.St_ScoreInt * 1)), "M");
+            }
+            else
+            {
+                St.Ltext = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, (object)(float)(St.St_ScoreInt * 1)), "M");
+            }
+
+            St.Stobj.SendMessage("ScoreKan", St.Ltext, SendMessageOptions.DontRequireReceiver);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class No : MonoBehaviour
+{
+    /// <summary>
+    /// Click handler that sends BuyNoKan to menu_ngui.Stobj, and a missing receiver raises no
+    /// error.
+    /// </summary>
+    public virtual void OnClick()
+    {
+        menu_ngui.Stobj.SendMessage("BuyNoKan", SendMessageOptions.DontRequireReceiver);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

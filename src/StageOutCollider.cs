@@ -1,0 +1,20 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class StageOutCollider : MonoBehaviour {
+	public StageOutCollider() {
+	}
+
+	public virtual void OnTriggerEnter(Collider other) {
+		// While St.PlayerStopBoo is set, the player can leave the stage without a miss.
+		if (!St.PlayerStopBoo && other.gameObject.tag == "Player")
+			St.Stobj.SendMessage("MissKan", SendMessageOptions.DontRequireReceiver);
+	}
+
+	public virtual void Main() {}
+
+}

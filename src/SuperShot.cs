@@ -1,0 +1,29 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class SuperShot : MonoBehaviour {
+	private float time_update;
+
+	public SuperShot() {
+		time_update = 0.02f;
+	}
+
+	public virtual void OnTriggerStay(Collider collision) {
+		time_update += Time.deltaTime;
+		// Damage is sent at most once per 0.02 s; the timer is shared by every collider inside the
+		// trigger.
+		if (time_update >= 0.02f) {
+			time_update -= 0.02f;
+			string tag = collision.tag;
+			if (tag == "Enemy")
+				collision.SendMessage("SuperDamageKan", SendMessageOptions.DontRequireReceiver);
+		}
+	}
+
+	public virtual void Main() {}
+
+}
