@@ -81,8 +81,7 @@ class St : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Main is not one of Unity's own callbacks, so these statics stay null until something calls
-	/// it.
+	/// Main is the script's load-time code: the engine calls it when the object loads, before Start.
 	/// </summary>
 	public virtual void  Main (){
 		Stobj = this.transform.gameObject;

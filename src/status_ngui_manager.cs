@@ -158,7 +158,7 @@ public virtual IEnumerator pause_off2(){
 		}
 		else
 		{
-					PlayerPrefs.SetInt("BestScore", St.St_ScoreInt);
+					PlayerPrefs.SetInt("BestScore", (int)St.St_ScoreInt);
 		}
 
 		// Scores get the "回" suffix only when St.Languag is true.
