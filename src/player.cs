@@ -35,6 +35,7 @@ public class player : MonoBehaviour {
 		// These flags are static and outlive a round, so they are cleared before play.
 		St.PlayerStopBoo =false;
 		St.EnemyStopBoo =false;
+		clone =P_Idol;
 
 		yield return new WaitForSeconds (0.1f);
 		Rand = Random.Range (0,BallArr.Length);
