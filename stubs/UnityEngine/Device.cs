@@ -114,7 +114,8 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return false; } }
+		/// <summary>Set by the host: whether the program runs as a debug build.</summary>
+		public static bool isDebugBuild;
 	}
 
 	public static class WWW
