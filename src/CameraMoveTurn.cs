@@ -42,7 +42,7 @@ public IEnumerator anStart(){
         
 public void Update () {
         if(turnBoo==false){
-                        dir = (GoalPosi-transform.position).normalized;
+                        dir = (GoalPosi-Kamera.transform.position).normalized;
             // speed is a step per frame, not per second: at 0.1 the camera moves 0.1 units on each
             // Update.
             Kamera.transform.position += dir * speed;
