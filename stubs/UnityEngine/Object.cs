@@ -48,7 +48,6 @@ namespace UnityEngine
 			GameObject source = original is Component c ? c.gameObject : (GameObject)original;
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = source.CopyTree(map);
-			copy.transform.parent = null;
 			place?.Invoke(copy);
 			foreach (var pair in map)
 				if (pair.Value is Component comp) Engine.RemapFields(pair.Key, comp, map);

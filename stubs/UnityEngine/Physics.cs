@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force }
 
 	public static class Physics
 	{
@@ -25,7 +25,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 		/// <summary>The body this collider belongs to: on its object or a parent's.</summary>
 		public Rigidbody rigidbody
 		{
@@ -37,13 +36,12 @@ namespace UnityEngine
 	{
 		public Vector3 velocity, angularVelocity;
 		public bool isKinematic, useGravity = true;
-		public float mass = 1;
 		internal bool sleeping;
 
+		/// <summary>Pushes a body of mass 1 for one physics step of 0.02 s.</summary>
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
-			float step = mode == ForceMode.Force || mode == ForceMode.Acceleration ? 0.02f : 1f;
-			velocity += force * (mode == ForceMode.Force || mode == ForceMode.Impulse ? step / mass : step);
+			velocity += force * 0.02f;
 			sleeping = false;
 		}
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
