@@ -15,6 +15,7 @@ public class RoundTests : Scene
 		St.St_ScoreInt = 7; St.GameOverMenuBoo = St.MoveStopBoo = true; St.PlayerStopBoo = St.EnemyStopBoo = false; St.Ltext = "old";
 		GameObject stobj = Obj("Stobj"), racket = Obj("player"), camera = Obj("camera"), colour = Obj("ColorAni");
 		var st = stobj.AddComponent<St>();
+		Obj("hud").SetActiveRecursively(false);
 		st.player = racket; st.kamera = camera; st.ColorAni = colour;
 		Engine.Step();
 		Assert.Same(stobj, St.Stobj);
@@ -463,7 +464,7 @@ public class RoundTests : Scene
 	public void J19_pickups_add_to_the_score_and_the_height_becomes_it(string lang, string unit)
 	{
 		Language(lang);
-		GameObject stobj = Stobj(), racket = Obj("player", typeof(RoundProbe)), item = Obj("Item", typeof(ScoreItem));
+		GameObject stobj = Stobj(), racket = Player().gameObject, item = Obj("Item", typeof(ScoreItem));
 		GameObject wood = Obj("Wood", typeof(RoundProbe)), hit = Obj("Hit", typeof(PlayerHit));
 		stobj.GetComponent<St>().player = racket;
 		racket.transform.position = new Vector3(2, 0, 0);

@@ -12,7 +12,7 @@ public class SideProbe : MonoBehaviour
 	void CloneKan() => L(); void OneShotBgm(object v) => L(v); void JumpBoxKan(object v) => L(v); void BossSnailHit() => L();
 	void wigglee() => L(); void CloudDustKan(object v) => L(v); void CloudDustKan2(object v) => L(v); void Ontrue() => L();
 	void pepper_get(object v) => L(v); void vegetable_eff(object v) => L(v); void GoalKan() => L();
-	void SuperDamageKan() => L(); void enemy_dead(object v) => L(v); void Jump_hit() => L();
+	void SuperDamageKan() => L(); void enemy_dead(object v) => L(v); void enemy_dead() => L(); void Jump_hit() => L();
 	void RigidFall_BGM1(object v) => L(v); void BlockLastKan() => L(); void BulletSetKan(object v) => L(v);
 	void OnDeadKan() => L(); void PuzzleBgmKan() => L(); void TimeManagerKan(object v) => L(v);
 }
@@ -158,6 +158,7 @@ public class SideScrollTests : Scene, System.IDisposable
 		r.tag = raft.tag = e.tag = "rigidbody";
 		r.catch_icon = raft.catch_icon = e.catch_icon = icon;
 		r.EnemyHit = true;
+		r.transform.position = V(0, 3);
 		(raft.zeroPosi = Obj("mark")).transform.position = V(3, 0);
 		e.rigidExpBgm01 = new AudioClip("b1"); e.rigidExpBgm02 = new AudioClip("b2");
 		e.exp_eff = Engine.Prefab(Add<rigid_exp_eff>().gameObject);
@@ -169,10 +170,10 @@ public class SideScrollTests : Scene, System.IDisposable
 		Hit(stage, r.collider); Hit(stage, raft.collider); Hit(stage, z.collider);
 		Assert.True(r.renderer.enabled && !r.rigidbody.isKinematic && look.activeInHierarchy);
 		Engine.Run(0.5f);
-		Assert.True(At(r).y < -1 && At(raft).y < -1 && !r.catch_icon.activeInHierarchy);
+		Assert.True(At(r).y < 2 && At(raft).y < -1 && !r.catch_icon.activeInHierarchy);
 		r.SendMessage("OnCollisionEnter", new Collision(enemy, V(0, -3)));
-		raft.SendMessage("zero_posi");
-		Assert.Equal(V(3, 0), At(raft));
+		raft.SendMessage("zero_posi"); r.SendMessage("zero_posi");
+		Assert.Equal((V(3, 0), V(0, 3)), (At(raft), At(r)));
 		look.transform.position = V(5, 5);
 		Hit(stage, z.collider, "OnTriggerExit");
 		Assert.Equal(At(look.transform), At(z));

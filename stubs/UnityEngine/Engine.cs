@@ -48,9 +48,9 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			now += Time.deltaTime;
 			LoadPending();
-			Physics.Simulate(Time.deltaTime);
 			foreach (MonoBehaviour b in Behaviours())
 				if (!b.started && Live(b) && b.enabled) { b.started = true; Call(b, "Start"); }
+			Physics.Simulate(Time.deltaTime);
 			foreach (MonoBehaviour b in Behaviours())
 				if (b.started && Live(b) && b.enabled) Call(b, "Update");
 			foreach (Coroutine c in coroutines.ToList()) Resume(c);
@@ -78,9 +78,11 @@ namespace UnityEngine
 			return c is MonoBehaviour m && m.loaded && !c.destroyed && c.gameObject.activeInHierarchy && c.gameObject.InScene;
 		}
 
-		internal static void LoadPending()
+		/// <summary>Loads the waiting scripts of the given object's tree, or of the whole scene.</summary>
+		internal static void LoadPending(GameObject root = null)
 		{
-			var ready = pendingLoad.Where(c => !c.destroyed && c.gameObject.activeInHierarchy && c.gameObject.InScene).ToList();
+			var ready = pendingLoad.Where(c => !c.destroyed && c.gameObject.activeInHierarchy && c.gameObject.InScene
+				&& (root == null || root.transform.Tree().Contains(c.transform))).ToList();
 			if (ready.Count == 0) return;
 			pendingLoad.RemoveAll(ready.Contains);
 			foreach (MonoBehaviour m in ready.OfType<MonoBehaviour>()) { m.loaded = true; Call(m, "Main"); }
@@ -90,7 +92,7 @@ namespace UnityEngine
 		internal static void Load(GameObject copy)
 		{
 			foreach (Transform t in copy.transform.Tree()) pendingLoad.AddRange(t.gameObject.Components.Where(c => c is MonoBehaviour));
-			LoadPending();
+			LoadPending(copy);
 		}
 
 		internal static List<Behaviour> ActiveBehaviours(GameObject go)
@@ -102,7 +104,7 @@ namespace UnityEngine
 		{
 			var after = ActiveBehaviours(go);
 			foreach (Behaviour b in before.Except(after)) Call(b, "OnDisable");
-			LoadPending();
+			LoadPending(go);
 			foreach (Behaviour b in after.Except(before)) Call(b, "OnEnable");
 		}
 
@@ -155,7 +157,9 @@ namespace UnityEngine
 			if (go && go.activeInHierarchy)
 				foreach (MonoBehaviour c in go.Components.OfType<MonoBehaviour>())
 				{
-					MethodInfo m = Method(c.GetType(), name, hasValue ? 1 : 0) ?? Method(c.GetType(), name, hasValue ? 0 : 1);
+					MethodInfo m = Method(c.GetType(), name, hasValue ? 1 : 0) ?? (hasValue ? Method(c.GetType(), name, 0) : null);
+					if (m == null && !hasValue && Method(c.GetType(), name, 1) != null)
+					{ received = true; Log(c.GetType().Name + "." + name + " needs a value, and the message has none."); }
 					if (m == null) continue;
 					received = true;
 					ParameterInfo[] ps = m.GetParameters();
