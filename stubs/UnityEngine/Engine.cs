@@ -81,8 +81,9 @@ namespace UnityEngine
 		/// <summary>Loads the waiting scripts of the given object's tree, or of the whole scene.</summary>
 		internal static void LoadPending(GameObject root = null)
 		{
+			var tree = root?.transform.Tree().ToList();
 			var ready = pendingLoad.Where(c => !c.destroyed && c.gameObject.activeInHierarchy && c.gameObject.InScene
-				&& (root == null || root.transform.Tree().Contains(c.transform))).ToList();
+				&& (tree == null || tree.Contains(c.transform))).ToList();
 			if (ready.Count == 0) return;
 			pendingLoad.RemoveAll(ready.Contains);
 			foreach (MonoBehaviour m in ready.OfType<MonoBehaviour>()) { m.loaded = true; Call(m, "Main"); }
@@ -157,12 +158,11 @@ namespace UnityEngine
 			if (go && go.activeInHierarchy)
 				foreach (MonoBehaviour c in go.Components.OfType<MonoBehaviour>())
 				{
-					MethodInfo m = Method(c.GetType(), name, hasValue ? 1 : 0) ?? (hasValue ? Method(c.GetType(), name, 0) : null);
-					if (m == null && !hasValue && Method(c.GetType(), name, 1) != null)
-					{ received = true; Log(c.GetType().Name + "." + name + " needs a value, and the message has none."); }
+					MethodInfo m = Method(c.GetType(), name, hasValue ? 1 : 0) ?? Method(c.GetType(), name, hasValue ? 0 : 1);
 					if (m == null) continue;
 					received = true;
 					ParameterInfo[] ps = m.GetParameters();
+					if (ps.Length > 0 && !hasValue) { Log(c.GetType().Name + "." + name + " needs a value, and the message has none."); continue; }
 					Invoke(c, m, ps.Length == 0 ? null : new[] { Convert(value, ps[0].ParameterType) });
 				}
 			if (!received && options == SendMessageOptions.RequireReceiver)
