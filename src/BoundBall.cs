@@ -80,7 +80,7 @@ public class BoundBall : MonoBehaviour {
 
 			}
 			if(character.isGrounded){
-				time_interval+=Time.deltaTime;
+				time_interval+=Mathf.Max(Time.deltaTime, 0.02f);
 				// On the ground the ball waits jumo_interval seconds, with horizontal speeds held
 				// at zero, then hops and restores the speeds kept in Start.
 				if(time_interval>=jumo_interval){
@@ -98,14 +98,15 @@ public class BoundBall : MonoBehaviour {
 					move0.x=0;
 				}
 			} else {
-				velocity.y += (Physics.gravity.y* Time.deltaTime * jump_gravity);}  
+				velocity.y += (Physics.gravity.y* Mathf.Max(Time.deltaTime, 0.02f) * jump_gravity);}  
 			
 			
 			
 			
 			
 			move0.y = move0.y + velocity.y;
-			move0 *= Time.deltaTime;
+			// A step covers 0.02 s, or the whole frame when frames are longer.
+			move0 *= Mathf.Max(Time.deltaTime, 0.02f);
 			
 			
 			if(rotat)

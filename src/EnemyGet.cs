@@ -43,12 +43,12 @@ public class EnemyGet : MonoBehaviour
 						// The step uses velocity from before this step's gravity change.
 						step.x = step.x + velocity.x;
 						step.y = step.y + velocity.y;
-						// Gravity scales with jump_gravity. With gravity -9.81, deltaTime 0.02 and
+						// Gravity scales with jump_gravity. With gravity -9.81, a 0.02 s step and
 						// jump_gravity 1, velocity.y drops about 0.196 per step, so 0.6 turns
 						// downward after four steps.
-						gravityStep = Physics.gravity.y * Time.deltaTime * jump_gravity;
+						gravityStep = Physics.gravity.y * Mathf.Max(Time.deltaTime, 0.02f) * jump_gravity;
 						velocity.y = velocity.y + gravityStep;
-						step *= Time.deltaTime;
+						step *= Mathf.Max(Time.deltaTime, 0.02f);
 						this.gameObject.transform.position = (gameObject.transform.position + step);
 				}
 		}

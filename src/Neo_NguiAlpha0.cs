@@ -59,6 +59,8 @@ public class Neo_NguiAlpha0 : MonoBehaviour
         w = (UIWidget)GetComponent(typeof(UIWidget));
         c = w.color;
         alp = flom;
+        c.a = alp;
+        w.color = c;
     }
 
     /// <summary>

@@ -127,7 +127,7 @@ public class PaintPlayer : MonoBehaviour {
 			St.jumpbutton = false;
 		}else{
 			St.jumpbutton = true;
-			velocity.y += (Physics.gravity.y* Time.deltaTime * jump_gravity);
+			velocity.y += (Physics.gravity.y* Mathf.Max(Time.deltaTime, 0.02f) * jump_gravity);
 			// Horizontal control in the air is scaled by inAirMultiplier.
 			move0.x= move0.x*inAirMultiplier;
 		}
@@ -144,7 +144,8 @@ public class PaintPlayer : MonoBehaviour {
 		}
 		move0.y = move0.y + velocity.y;
 		move0.y = move0.y + _gravity;
-				move0 *= Time.deltaTime;
+		// A step covers 0.02 s, or the whole frame when frames are longer.
+				move0 *= Mathf.Max(Time.deltaTime, 0.02f);
 		
 		
 		timepush+=Time.deltaTime;

@@ -18,7 +18,7 @@ public class ScreenOut : MonoBehaviour {
 
 	public virtual void Start() {
 		// Edge markers share this object's parent, so they move with it rather than with this
-		// object.
+		// object; OnDestroy removes them with this object.
 		ScreenStart = ((GameObject)Instantiate(NullObj, base.transform.position, base.transform.rotation));
 		ScreenStart.transform.parent = base.transform.parent;
 		ScreenEnd = ((GameObject)Instantiate(NullObj, base.transform.position, base.transform.rotation));
@@ -46,6 +46,11 @@ public class ScreenOut : MonoBehaviour {
 			else if (ScreenEnd.transform.position.y <= base.transform.position.y)
 				Destroy(base.gameObject);
 		}
+	}
+
+	public virtual void OnDestroy() {
+		Destroy(ScreenStart);
+		Destroy(ScreenEnd);
 	}
 
 	public virtual void Main() {}

@@ -34,7 +34,7 @@ public partial class rigid_exp : MonoBehaviour {
 	//毎フレーム
 	public void Update () {
 		// The icon is turned off at the start of every frame and only turned back on below, so it
-		// shows just while the block has rested for 1.5 seconds.
+		// shows just while the block is visible and has rested for 1.5 seconds.
 		catch_icon.SetActiveRecursively(false);
 		catch_icon.transform.position=transform.position;
 		Vector3 pos = catch_icon.transform.position;
@@ -48,14 +48,15 @@ public partial class rigid_exp : MonoBehaviour {
 		//物体の左右の速度か上下の速度が0.3より大きいか、物体のタグがrigidbodyでなかったら。
 		if(Mathf.Abs(rigidbody.velocity.x)>0.3f
 			||Mathf.Abs(rigidbody.velocity.y)>0.3f
-			||gameObject.tag != "rigidbody")
+			||gameObject.tag != "rigidbody"
+			||!renderer.enabled)
 		{
 			catch_icon.SetActiveRecursively(false);
 			time_cach=0;
 		} else{
 			time_cach+=Time.deltaTime;
 			// At 60 frames per second this takes about 90 still frames in a row; any movement over
-			// 0.3 or another tag resets the count.
+			// 0.3, another tag or a hidden block resets the count.
 			if(time_cach>=1.5f)
 				catch_icon.SetActiveRecursively(true);
 		}

@@ -26,7 +26,7 @@ public partial class rigidbody : MonoBehaviour {
 	//↓毎フレーム
 	public void Update () {
 		// Hidden each frame and shown again below only after 1.5 seconds at rest with the
-		// "rigidbody" tag.
+		// "rigidbody" tag while the block is visible.
 		catch_icon.SetActiveRecursively(false);
 		catch_icon.transform.position=transform.position;
 		Vector3 pos = catch_icon.transform.position;
@@ -41,7 +41,8 @@ public partial class rigidbody : MonoBehaviour {
 		//物体の左右の速度か上下の速度が0.3より大きいか、物体のタグがrigidbodyでなかったら。
 		if(Mathf.Abs(rigidbody.velocity.x)>0.3f
 			||Mathf.Abs(rigidbody.velocity.y)>0.3f
-			||gameObject.tag != "rigidbody")
+			||gameObject.tag != "rigidbody"
+			||!renderer.enabled)
 		{
 			catch_icon.SetActiveRecursively(false);
 			time_cach=0;

@@ -37,7 +37,7 @@ public partial class rigidbody_ikada : MonoBehaviour {
 	}
 	//↓毎フレーム
 	public void Update () {
-		// Shown only after 1.5 seconds at rest with speed at most 0.3 and the "rigidbody" tag.
+		// Shown only after 1.5 seconds at rest with speed at most 0.3 and the "rigidbody" tag while visible.
 		catch_icon.SetActiveRecursively(false);
 		catch_icon.transform.position=transform.position;
 		Vector3 pos = catch_icon.transform.position;
@@ -51,7 +51,8 @@ public partial class rigidbody_ikada : MonoBehaviour {
 		//物体の左右の速度か上下の速度が0.3より大きいか、物体のタグがrigidbodyでなかったら。
 		if(Mathf.Abs(rigidbody.velocity.x)>0.3f
 			||Mathf.Abs(rigidbody.velocity.y)>0.3f
-			||gameObject.tag != "rigidbody")
+			||gameObject.tag != "rigidbody"
+			||!renderer.enabled)
 		{
 			catch_icon.SetActiveRecursively(false);
 			time_cach=0;

@@ -127,7 +127,7 @@ public virtual void pause_on2(){
 if(St.GameOverMenuBoo==false)Time.timeScale = 0;
 }
 public virtual IEnumerator pause_off2(){
-	Time.timeScale =  1;
+	if(!poause_now.activeInHierarchy)Time.timeScale =  1;
 	yield return new WaitForSeconds(0.1f);
 
 

@@ -97,6 +97,8 @@ public class MoverTests : Scene
 		so.transform.position = new Vector3(13.4f, 0, 0);
 		Engine.Step(0.1f);
 		Assert.False(sd || sk || so);
+		Engine.Step(0.1f);
+		Assert.Null(GameObject.Find("edge(Clone)"));
 		Assert.Empty(Engine.errors);
 	}
 
@@ -175,7 +177,7 @@ public class MoverTests : Scene
 		Assert.Equal(0, fish.transform.eulerAngles.y, 3);
 		Assert.Equal(10 * Mathf.Sin(Time.time * 2 * (float)Math.PI), wave.transform.eulerAngles.z, 3);
 		Assert.True(fish.transform.position.x > -4.667f);
-		Assert.True(wave.transform.position.x > 0.3f);
+		In(wave.transform.position.x, 0.012f, 0.013f);
 		Assert.False(sx || sy);
 		fish.SendMessage("EOffKan");
 		Engine.Run(0.8f, 0.04f);

@@ -190,6 +190,9 @@ public class RoundTests : Scene
 		AdMobManager.instance.shown = false;
 		hud.SendMessage("pause_NeoKan");
 		Assert.Equal((0f, true, true), (Time.timeScale, AdMobManager.instance.shown, hud.poause_now.activeInHierarchy));
+		hud.SendMessage("OnApplicationPause", true);
+		hud.SendMessage("OnApplicationPause", false);
+		Assert.Equal(0f, Time.timeScale);
 		hud.SendMessage("pause_NeoPlayKan");
 		Assert.Equal((1f, false, false), (Time.timeScale, AdMobManager.instance.shown, hud.poause_now.activeInHierarchy));
 		hud.SendMessage("OnApplicationPause", true);

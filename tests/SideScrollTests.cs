@@ -59,8 +59,10 @@ public class SideScrollTests : Scene, System.IDisposable
 
 	static float Go(Component c, float seconds) { Engine.Run(seconds, 0.02f); return At(c).x; }
 
-	[Fact]
-	public void J40_PaintPlayer_runs_jumps_stops_dies()
+	[Theory]
+	[InlineData(0.02f)]
+	[InlineData(0.01f)]
+	public void J40_PaintPlayer_runs_jumps_stops_dies(float frame)
 	{
 		var pp = Obj("player", typeof(PaintPlayer)).GetComponent<PaintPlayer>();
 		Put(pp, "2D Side Scroller");
@@ -69,8 +71,10 @@ public class SideScrollTests : Scene, System.IDisposable
 		(pp.SmoothFollow2D = Obj("camera").AddComponent<SmoothFollow2D>()).target = pp.transform;
 		Bind(pp.gameObject);
 		var touch = Input.touches = new[] { new Touch { position = V(600, 0), phase = TouchPhase.Moved } };
-		float x = Go(pp, 0.5f);
-		Assert.True(x > 0 && At(pp).y > 1);
+		Engine.Run(0.5f, frame);
+		float x = At(pp).x;
+		Assert.Equal(1.64f, x, 3);
+		Assert.Equal(3.023f, At(pp).y, 3);
 		touch[0].position.x = 40;
 		x = Go(pp, 0.6f);
 		Assert.True(Go(pp, 0.1f) < x);
@@ -166,7 +170,7 @@ public class SideScrollTests : Scene, System.IDisposable
 		var look = z.visible = Obj("look"); z.tag = "rigid_zero";
 		var stage = Add<stage_collider>();
 		Engine.Run(1.6f);
-		Assert.True(r.rigidbody.isKinematic && !r.renderer.enabled && !look.activeInHierarchy && r.catch_icon.activeInHierarchy);
+		Assert.True(r.rigidbody.isKinematic && !r.renderer.enabled && !look.activeInHierarchy && !r.catch_icon.activeInHierarchy && !e.catch_icon.activeInHierarchy);
 		Hit(stage, r.collider); Hit(stage, raft.collider); Hit(stage, z.collider);
 		Assert.True(r.renderer.enabled && !r.rigidbody.isKinematic && look.activeInHierarchy);
 		Engine.Run(0.5f);

@@ -1,6 +1,7 @@
 // Engine stand-in: the host side of the plain engine replacement. It keeps the scene, runs the life
-// cycle (Main, OnEnable, Start, Update, coroutines, OnGUI, OnDisable, end-of-frame destroys) and
-// delivers messages. A host (the example or a test) builds objects in code and calls Step.
+// cycle (Main, OnEnable, Start, Update, coroutines, OnGUI, OnDisable, OnDestroy, end-of-frame
+// destroys) and delivers messages. A host (the example or a test) builds objects in code and
+// calls Step.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -119,6 +120,7 @@ namespace UnityEngine
 				if (o is GameObject go)
 				{
 					foreach (Behaviour b in ActiveBehaviours(go)) Call(b, "OnDisable");
+					foreach (Transform t in go.transform.Tree()) foreach (MonoBehaviour m in t.gameObject.Components.OfType<MonoBehaviour>().Where(m => m.loaded)) Call(m, "OnDestroy");
 					foreach (Transform t in go.transform.Tree().ToList())
 					{
 						t.gameObject.destroyed = true;
@@ -130,6 +132,7 @@ namespace UnityEngine
 				else if (o is Component c)
 				{
 					if (c is Behaviour b && Live(b) && b.enabled) Call(b, "OnDisable");
+					if (c is MonoBehaviour m && m.loaded) Call(m, "OnDestroy");
 					c.destroyed = true;
 					c.gameObject.components.Remove(c);
 				}

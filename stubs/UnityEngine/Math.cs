@@ -116,6 +116,7 @@ namespace UnityEngine
 		public static int Abs(int i) { return Math.Abs(i); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Floor(float f) { return (float)Math.Floor(f); }
+		public static float Max(float a, float b) { return Math.Max(a, b); }
 
 		/// <summary>Moves current towards target like a critically damped spring, smoothTime being about the time to get there.</summary>
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
