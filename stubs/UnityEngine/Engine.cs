@@ -120,7 +120,8 @@ namespace UnityEngine
 				if (o is GameObject go)
 				{
 					foreach (Behaviour b in ActiveBehaviours(go)) Call(b, "OnDisable");
-					foreach (Transform t in go.transform.Tree()) foreach (MonoBehaviour m in t.gameObject.Components.OfType<MonoBehaviour>().Where(m => m.loaded)) Call(m, "OnDestroy");
+					foreach (MonoBehaviour m in go.transform.Tree().SelectMany(t => t.gameObject.Components).OfType<MonoBehaviour>())
+						if (m.loaded) Call(m, "OnDestroy");
 					foreach (Transform t in go.transform.Tree().ToList())
 					{
 						t.gameObject.destroyed = true;
