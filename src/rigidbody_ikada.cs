@@ -37,7 +37,8 @@ public partial class rigidbody_ikada : MonoBehaviour {
 	}
 	//↓毎フレーム
 	public void Update () {
-		// Shown only after 1.5 seconds at rest with speed at most 0.3 and the "rigidbody" tag while visible.
+		// Shown only after 1.5 seconds at rest with speed at most 0.3 and the "rigidbody" tag, while
+		// the block is visible.
 		catch_icon.SetActiveRecursively(false);
 		catch_icon.transform.position=transform.position;
 		Vector3 pos = catch_icon.transform.position;
