@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
-using Boo.Lang;
 using System.Collections;
-using UnityScript;
-using UnityScript.Lang;
 
 [Serializable]
 public class EnemyGet : MonoBehaviour

@@ -1,8 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class MenuNguiUpdate : MonoBehaviour
@@ -39,10 +36,10 @@ public class MenuNguiUpdate : MonoBehaviour
             // Resetting to zero instead of subtracting keeps a long frame from causing
             // back-to-back refreshes.
             time_interval = (float)0;
-            LabelObj0.text = RuntimeServices.op_Addition("Lv.", PlayerPrefs.GetInt("LevelUp0").ToString());
-            LabelObj1.text = RuntimeServices.op_Addition("Lv.", PlayerPrefs.GetInt("LevelUp1").ToString());
-            LabelObj2.text = RuntimeServices.op_Addition("Lv.", PlayerPrefs.GetInt("LevelUp2").ToString());
-            LabelObj3.text = RuntimeServices.op_Addition("Lv.", PlayerPrefs.GetInt("LevelUp3").ToString());
+            LabelObj0.text = "Lv." + PlayerPrefs.GetInt("LevelUp0");
+            LabelObj1.text = "Lv." + PlayerPrefs.GetInt("LevelUp1");
+            LabelObj2.text = "Lv." + PlayerPrefs.GetInt("LevelUp2");
+            LabelObj3.text = "Lv." + PlayerPrefs.GetInt("LevelUp3");
             TotalGold.text = PlayerPrefs.GetInt("TotalGold").ToString();
             // All four buttons are first made clickable and opaque, so only the current selection
             // ends up dimmed. The collider sits on each widget's parent.

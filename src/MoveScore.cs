@@ -1,8 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class MoveScore : MonoBehaviour
@@ -32,11 +29,11 @@ public class MoveScore : MonoBehaviour
             St.St_ScoreInt = (float)Mathf.Floor(Score * 1);
             if (St.Languag)
             {
-                St.Ltext = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, (object)(float)(St.St_ScoreInt * 1)), "M");
+                St.Ltext = St.St_ScoreInt + "M";
             }
             else
             {
-                St.Ltext = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, (object)(float)(St.St_ScoreInt * 1)), "M");
+                St.Ltext = St.St_ScoreInt + "M";
             }
 
             St.Stobj.SendMessage("ScoreKan", St.Ltext, SendMessageOptions.DontRequireReceiver);

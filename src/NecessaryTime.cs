@@ -1,8 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class NecessaryTime : MonoBehaviour
@@ -35,27 +32,27 @@ public class NecessaryTime : MonoBehaviour
                 time_update += Time.deltaTime;
                 if (St.Languag)
                 {
-                    St.Ltext = RuntimeServices.op_Addition(RuntimeServices.op_Addition("所要時間 : ", (object)Mathf.Floor(time_update)), "秒");
+                    St.Ltext = "所要時間 : " + Mathf.Floor(time_update) + "秒";
                 }
                 else
                 {
-                    St.Ltext = RuntimeServices.op_Addition(RuntimeServices.op_Addition("NecessaryTime : ", (object)Mathf.Floor(time_update)), "sec");
+                    St.Ltext = "NecessaryTime : " + Mathf.Floor(time_update) + "sec";
                 }
 
-                TimeGui.text = RuntimeServices.op_Addition(string.Empty, St.Ltext);
+                TimeGui.text = St.Ltext;
             }
             else
             {
                 if (St.Languag)
                 {
-                    St.Ltext = RuntimeServices.op_Addition(RuntimeServices.op_Addition("所要時間 : ", (object)Mathf.Floor(time_update)), "秒");
+                    St.Ltext = "所要時間 : " + Mathf.Floor(time_update) + "秒";
                 }
                 else
                 {
-                    St.Ltext = RuntimeServices.op_Addition(RuntimeServices.op_Addition("NecessaryTime : ", (object)Mathf.Floor(time_update)), "sec");
+                    St.Ltext = "NecessaryTime : " + Mathf.Floor(time_update) + "sec";
                 }
 
-                TimeGui.text = RuntimeServices.op_Addition(string.Empty, St.Ltext);
+                TimeGui.text = St.Ltext;
                 St.St_ScoreInt = (float)Mathf.Floor(time_update);
                 enabled = false;
             }

@@ -1,8 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class PlayerHit : MonoBehaviour
@@ -22,11 +19,11 @@ public class PlayerHit : MonoBehaviour
             St.St_ScoreInt += (float)1;
             if (St.Languag)
             {
-                St.Ltext = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, (object)(float)(St.St_ScoreInt * 100)), "点");
+                St.Ltext = St.St_ScoreInt * 100 + "点";
             }
             else
             {
-                St.Ltext = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, (object)(float)(St.St_ScoreInt * 100)), "pt");
+                St.Ltext = St.St_ScoreInt * 100 + "pt";
             }
 
             St.Stobj.SendMessage("ScoreKan", St.Ltext, SendMessageOptions.DontRequireReceiver);

@@ -1,8 +1,5 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class ScoreItem : MonoBehaviour {
@@ -21,9 +18,9 @@ public class ScoreItem : MonoBehaviour {
 			clone.SendMessage("TextChangeKan", "+5", SendMessageOptions.DontRequireReceiver);
 			// St.Languag picks the unit suffix; both branches format the same running total.
 			if (St.Languag)
-				St.Ltext = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, St.St_ScoreInt * 1), "点");
+				St.Ltext = St.St_ScoreInt + "点";
 			else
-				St.Ltext = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, St.St_ScoreInt * 1), "pt");
+				St.Ltext = St.St_ScoreInt + "pt";
 			St.Stobj.SendMessage("ScoreKan", St.Ltext, SendMessageOptions.DontRequireReceiver);
 			St.Stobj.SendMessage("succesOnKan", SendMessageOptions.DontRequireReceiver);
 			// Destroying the pickup here keeps it from scoring twice for the same player contact.
