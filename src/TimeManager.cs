@@ -39,7 +39,7 @@ public class TimeManager : MonoBehaviour
 
     public virtual void Start()
     {
-        StartCoroutine_Auto(GameStartSetKan());
+        StartCoroutine(GameStartSetKan());
     }
 
     public virtual IEnumerator GameStartSetKan()

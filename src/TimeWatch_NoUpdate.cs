@@ -30,7 +30,7 @@ public class TimeWatch_NoUpdate : MonoBehaviour
 
     public virtual void yieldKan()
     {
-        StartCoroutine_Auto(LoopwatchKan());
+        StartCoroutine(LoopwatchKan());
     }
 
     public virtual void StopwatchKan()

@@ -225,7 +225,6 @@ namespace UnityEngine
 	{
 		[NonSerialized] internal bool loaded, started;
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		public Coroutine StartCoroutine(string methodName)
 		{
 			MethodInfo m = Engine.Method(GetType(), methodName, 0);
