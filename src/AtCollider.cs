@@ -3,9 +3,6 @@ using UnityEngine;
 [Serializable]
 public class AtCollider : UnityEngine.MonoBehaviour
 {
-	public AtCollider()
-	{
-	}
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		// Only the player's contact forwards the message, and it goes to St._player.

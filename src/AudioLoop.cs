@@ -3,9 +3,6 @@ using UnityEngine;
 [Serializable]
 public class AudioLoop : UnityEngine.MonoBehaviour
 {
-	public AudioLoop()
-	{
-	}
 	public virtual void OnEnable()
 	{
 		// Sound plays only while the component is enabled.

@@ -4,9 +4,6 @@ using UnityEngine;
 public class BackGroundAnime : UnityEngine.MonoBehaviour
 {
 	private AnimationState state;
-	public BackGroundAnime()
-	{
-	}
 	public virtual void Start()
 	{
 		state = animation["ColorGradation"];

@@ -3,7 +3,4 @@ using UnityEngine;
 [Serializable]
 public class BigEnemy1 : UnityEngine.MonoBehaviour
 {
-	public BigEnemy1()
-	{
-	}
 }

@@ -4,9 +4,6 @@ using UnityEngine;
 public class BlockLast : UnityEngine.MonoBehaviour
 {
 	private bool OneBoo;
-	public BlockLast()
-	{
-	}
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		// OneBoo makes sure the message goes out only on the first player contact.

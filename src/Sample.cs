@@ -3,9 +3,6 @@ using UnityEngine;
 [Serializable]
 public class Sample : UnityEngine.MonoBehaviour
 {
-	public Sample()
-	{
-	}
 	public virtual void OnGUI()
 	{
 		int num = 0;

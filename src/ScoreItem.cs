@@ -7,9 +7,6 @@ public class ScoreItem : MonoBehaviour {
 	public GameObject TextAnime;
 	private GameObject clone;
 
-	public ScoreItem() {
-	}
-
 	public virtual void OnTriggerEnter(Collider other) {
 		if (other.gameObject.tag == "Player") {
 			clone = ((GameObject)Instantiate(TextAnime, base.transform.position, base.transform.rotation));

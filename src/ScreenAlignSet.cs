@@ -13,9 +13,6 @@ public class ScreenAlignSet : MonoBehaviour {
 	public bool CenterWidth;
 	public bool CenterHeight;
 
-	public ScreenAlignSet() {
-	}
-
 	public virtual void Start() {
 		// Screen corners are converted at z = 0, so the world edges depend on the main camera's
 		// setup when Start runs.

@@ -5,9 +5,6 @@ using UnityEngine;
 public class SenroSwip : MonoBehaviour {
 	public GameObject hole;
 
-	public SenroSwip() {
-	}
-
 	public virtual void OnUpdateKan() {
 		enabled = true;
 	}

@@ -3,9 +3,6 @@ using UnityEngine;
 
 [Serializable]
 public class StageOutCollider : MonoBehaviour {
-	public StageOutCollider() {
-	}
-
 	public virtual void OnTriggerEnter(Collider other) {
 		// While St.PlayerStopBoo is set, the player can leave the stage without a miss.
 		if (!St.PlayerStopBoo && other.gameObject.tag == "Player")

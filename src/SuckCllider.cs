@@ -3,9 +3,6 @@ using UnityEngine;
 
 [Serializable]
 public class SuckCllider : MonoBehaviour {
-	public SuckCllider() {
-	}
-
 	public virtual void OnTriggerEnter(Collider other) {
 		if (other.gameObject.tag == "suck") {
 			var y = other.gameObject.transform.position.y;

@@ -3,9 +3,6 @@ using UnityEngine;
 
 [Serializable]
 public class SwipOn : MonoBehaviour {
-	public SwipOn() {
-	}
-
 	/// <summary>
 	/// Passes the swipe direction code (1 to 4) on unchanged.
 	/// </summary>
