@@ -23,7 +23,7 @@ public class EnemyGet : MonoBehaviour
 		public void Update()
 		{
 				time_update = ((time_update + Time.deltaTime));
-				if (!((time_update < 0.02f)))
+				if (time_update >= 0.02f)
 				{
 						// Subtracting rather than zeroing keeps the leftover time for the next
 						// frame.

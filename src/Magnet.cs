@@ -20,7 +20,7 @@ public class Magnet : MonoBehaviour
     public virtual void OnTriggerStay(Collider collision)
     {
         time_update += Time.deltaTime;
-        if (!(time_update < 0.02f))
+        if (time_update >= 0.02f)
         {
             time_update -= 0.02f;
             string collisionTag = collision.tag;

@@ -31,7 +31,7 @@ public class MenuNguiUpdate : MonoBehaviour
     public virtual void Update()
     {
         time_interval += Time.deltaTime;
-        if (!(time_interval < 0.3f))
+        if (time_interval >= 0.3f)
         {
             // Resetting to zero instead of subtracting keeps a long frame from causing
             // back-to-back refreshes.

@@ -22,7 +22,7 @@ public class MoveScore : MonoBehaviour
     public virtual void Update()
     {
         time_update += Time.deltaTime;
-        if (!(time_update < 0.5f))
+        if (time_update >= 0.5f)
         {
             time_update -= 0.5f;
             Score = (float)Mathf.Abs(TargetObj.transform.position.y);

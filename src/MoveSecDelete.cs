@@ -26,25 +26,25 @@ public class MoveSecDelete : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        if (!(St.St_ScoreInt > (float)10))
+        if (St.St_ScoreInt <= 10)
         {
             x *= 1f;
         }
         else
         {
-            if (!(St.St_ScoreInt > (float)15))
+            if (St.St_ScoreInt <= 15)
             {
                 x *= 1.2f;
             }
             else
             {
-                if (!(St.St_ScoreInt > (float)20))
+                if (St.St_ScoreInt <= 20)
                 {
                     x *= 1.3f;
                 }
                 else
                 {
-                    if (!(St.St_ScoreInt < (float)21))
+                    if (St.St_ScoreInt >= 21)
                     {
                         x *= 1.4f;
                     }
@@ -63,11 +63,11 @@ public class MoveSecDelete : MonoBehaviour
         {
             time_update += Time.deltaTime;
             TimeTotal += Time.deltaTime;
-            if (!(time_update < 0.04f))
+            if (time_update >= 0.04f)
             {
                 time_update -= 0.04f;
                 transform.position = transform.position + new Vector3(x, y, (float)0);
-                if (!(TimeTotal < DeleteYield))
+                if (TimeTotal >= DeleteYield)
                 {
                     UnityEngine.Object.Destroy(gameObject);
                 }

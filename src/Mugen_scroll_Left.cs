@@ -25,7 +25,7 @@ public class Mugen_scroll_Left : MonoBehaviour
 		{
 			time_update += Time.deltaTime;
 			
-			if (!(time_update < (0.04f)))
+			if (time_update >= 0.04f)
 			{
 				// Subtracting keeps leftover time, but only one step runs per frame.
 				time_update -= (0.04f);
@@ -35,7 +35,7 @@ public class Mugen_scroll_Left : MonoBehaviour
 				position.x = newX;
 				this.transform.position = position;
 				
-				if (!(this.transform.localPosition.x > goal_pozi))
+				if (this.transform.localPosition.x <= goal_pozi)
 				{
 					this.transform.position = StartPosi;
 				}

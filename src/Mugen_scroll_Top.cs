@@ -31,7 +31,7 @@ public class Mugen_scroll_Top : MonoBehaviour
     public virtual void Update()
     {
         time_update += Time.deltaTime;
-        if (!(time_update < 0.04f))
+        if (time_update >= 0.04f)
         {
             time_update -= 0.04f;
         }
@@ -43,7 +43,7 @@ public class Mugen_scroll_Top : MonoBehaviour
         Vector3 localPosition = transform.localPosition;
         localPosition.y = transform.localPosition.y + sokudo;
         transform.localPosition = localPosition;
-        if (!(transform.localPosition.y > goal_pozi))
+        if (transform.localPosition.y <= goal_pozi)
         {
             localPosition = transform.localPosition;
             localPosition.y = StartPosi.y;

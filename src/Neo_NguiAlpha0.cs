@@ -69,10 +69,10 @@ public class Neo_NguiAlpha0 : MonoBehaviour
         if (!scriptBoo)
         {
             time_update2 += Time.deltaTime;
-            if (!(time_update2 < delay))
+            if (time_update2 >= delay)
             {
                 time_update += Time.deltaTime;
-                if (!(time_update < 0.02f))
+                if (time_update >= 0.02f)
                 {
                     time_update -= 0.02f;
                 }
@@ -84,7 +84,7 @@ public class Neo_NguiAlpha0 : MonoBehaviour
                 alp -= speed;
                 c.a = alp;
                 w.color = c;
-                if (!(alp > (float)0))
+                if (alp <= 0)
                 {
                     scriptBoo = true;
                 }

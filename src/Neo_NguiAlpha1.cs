@@ -61,10 +61,10 @@ public class Neo_NguiAlpha1 : MonoBehaviour
         if (!scriptBoo)
         {
             time_update2 += Time.deltaTime;
-            if (!(time_update2 < delay))
+            if (time_update2 >= delay)
             {
                 time_update += Time.deltaTime;
-                if (!(time_update < 0.02f))
+                if (time_update >= 0.02f)
                 {
                     time_update -= 0.02f;
                 }
@@ -76,7 +76,7 @@ public class Neo_NguiAlpha1 : MonoBehaviour
                 alp += speed;
                 c.a = alp;
                 w.color = c;
-                if (!(alp < alpha))
+                if (alp >= alpha)
                 {
                     scriptBoo = true;
                 }

@@ -42,14 +42,14 @@ public class OneRotation : MonoBehaviour
     public virtual void Update()
     {
         time_update += Time.deltaTime;
-        if (!(time_update < 0.04f))
+        if (time_update >= 0.04f)
         {
             time_update -= 0.04f;
             RotaionLogX += Mathf.Abs(x);
             RotaionLogY += Mathf.Abs(y);
             RotaionLogZ += Mathf.Abs(z);
             transform.Rotate(x, y, z);
-            if (RotaionLogX >= (float)360 || RotaionLogY >= (float)360 || !(RotaionLogZ < (float)360))
+            if (RotaionLogX >= 360 || RotaionLogY >= 360 || RotaionLogZ >= 360)
             {
                 transform.eulerAngles = new Vector3((float)0, (float)0, (float)0);
                 enabled = false;

@@ -34,10 +34,10 @@ public class PlayerDead_Togedan : MonoBehaviour
     public virtual void Update()
     {
         time_update += Time.deltaTime;
-        if (!(time_update < 0.04f))
+        if (time_update >= 0.04f)
         {
             time_update -= 0.04f;
-            if (!(UpY < (float)-1))
+            if (UpY >= -1)
             {
                 UpY -= gravity;
             }

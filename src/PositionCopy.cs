@@ -18,7 +18,7 @@ public class PositionCopy : MonoBehaviour
     public virtual void Update()
     {
         time_update += Time.deltaTime;
-        if (!(time_update < 0.02f))
+        if (time_update >= 0.02f)
         {
             time_update -= 0.02f;
         }

@@ -29,7 +29,7 @@ public class PositionRandomArr : MonoBehaviour
 	public virtual IEnumerator TimeCount()
 	{
 		// A score of exactly 10 still uses Type1; only 11 and above switch to Type2.
-		if (!(St.St_ScoreInt > 10))
+		if (St.St_ScoreInt <= 10)
 		{
 			// Integer Range excludes its maximum, so every index is reachable; an empty array
 			// throws here.

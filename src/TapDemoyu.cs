@@ -32,7 +32,7 @@ public class TapDemoyu : MonoBehaviour
         UnityEngine.Object.Destroy(P_clone);
         // A negative right.x means the player faces left, so every pose is turned 180° on Y; RoteY
         // keeps that for later swaps.
-        if (!(PlayerLook.transform.right.x >= 0))
+        if (PlayerLook.transform.right.x < 0)
         {
             RoteY = 180f;
             P_clone = (GameObject)UnityEngine.Object.Instantiate(P_Idol, new Vector3(0f, 0f, 0f), transform.rotation);

@@ -37,10 +37,10 @@ public class TextMeshAnime : MonoBehaviour
     public virtual void Update()
     {
         time_update2 += Time.deltaTime;
-        if (!(time_update2 < delay))
+        if (time_update2 >= delay)
         {
             time_update += Time.deltaTime;
-            if (!(time_update < 0.02f))
+            if (time_update >= 0.02f)
             {
                 // Subtracting the step rather than resetting keeps leftover time, so long frames
                 // still apply every step they owe.
@@ -53,7 +53,7 @@ public class TextMeshAnime : MonoBehaviour
                 w2.color = shadowColor;
                 // Destroy at alpha 0 or below, which also ends the rise; w2 follows w's alpha so
                 // the shadow fades with the text.
-                if (!(alp > 0)) { UnityEngine.Object.Destroy(gameObject); }
+                if (alp <= 0) { UnityEngine.Object.Destroy(gameObject); }
             }
         }
 

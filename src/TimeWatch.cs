@@ -23,7 +23,7 @@ public class TimeWatch : MonoBehaviour
             TimeGui.text = "Time " + (TimeLimit - Mathf.Floor(time_update * 100) / 100);
             // On expiry, the round end is sent once, then this component disables itself until
             // ReStartWatchKan.
-            if (!(time_update < TimeLimit))
+            if (time_update >= TimeLimit)
             {
                 TimeGui.text = "Time 0";
                 enabled = false;

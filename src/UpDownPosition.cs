@@ -25,7 +25,7 @@ public class UpDownPosition : MonoBehaviour
     public virtual void Update()
     {
         time_update += Time.deltaTime;
-        if (!(time_update < 0.04f))
+        if (time_update >= 0.04f)
         {
             time_update -= 0.04f;
             float newY = transform.localPosition.y + speed;
@@ -34,13 +34,13 @@ public class UpDownPosition : MonoBehaviour
             transform.localPosition = localPosition;
             // uplog tracks travel, not position, so up and down are relative to the start height.
             uplog += speed;
-            if (!(uplog < up) && !downStart)
+            if (uplog >= up && !downStart)
             {
                 downStart = true;
                 speed *= -1;
             }
 
-            if (!(uplog > down) && downStart) { enabled = false; }
+            if (uplog <= down && downStart) { enabled = false; }
         }
     }
 
