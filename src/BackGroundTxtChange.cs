@@ -25,6 +25,6 @@ public class BackGroundTxtChange : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void AnimeOnKan()
 	{
-		((Component)this).renderer.material.mainTexture = this.TextArr[this.TextNo];
+		this.renderer.material.mainTexture = this.TextArr[this.TextNo];
 	}
 }

@@ -9,8 +9,8 @@ public class BlockRigid : UnityEngine.MonoBehaviour
 		int num;
 		// Picks a scale from 8 to 10, because the upper bound of an integer Range is excluded.
 		num = UnityEngine.Random.Range(8, 11);
-		this.transform.localScale = new Vector3((float)num, (float)num, 1f);
-		this.gameObject.rigidbody.AddForce((float)UnityEngine.Random.Range(150, 500), (float)UnityEngine.Random.Range(50, 301), 0f);
+		this.transform.localScale = new Vector3(num, num, 1f);
+		this.gameObject.rigidbody.AddForce(UnityEngine.Random.Range(150, 500), UnityEngine.Random.Range(50, 301), 0f);
 	}
 	public virtual void Update()
 	{

@@ -35,7 +35,7 @@ public class MenuNguiUpdate : MonoBehaviour
         {
             // Resetting to zero instead of subtracting keeps a long frame from causing
             // back-to-back refreshes.
-            time_interval = (float)0;
+            time_interval = 0;
             LabelObj0.text = "Lv." + PlayerPrefs.GetInt("LevelUp0");
             LabelObj1.text = "Lv." + PlayerPrefs.GetInt("LevelUp1");
             LabelObj2.text = "Lv." + PlayerPrefs.GetInt("LevelUp2");

@@ -25,8 +25,8 @@ public class MoveScore : MonoBehaviour
         if (time_update >= 0.5f)
         {
             time_update -= 0.5f;
-            Score = (float)Mathf.Abs(TargetObj.transform.position.y);
-            St.St_ScoreInt = (float)Mathf.Floor(Score * 1);
+            Score = Mathf.Abs(TargetObj.transform.position.y);
+            St.St_ScoreInt = Mathf.Floor(Score);
             if (St.Languag)
             {
                 St.Ltext = St.St_ScoreInt + "M";

@@ -66,7 +66,7 @@ public class MoveSecDelete : MonoBehaviour
             if (time_update >= 0.04f)
             {
                 time_update -= 0.04f;
-                transform.position = transform.position + new Vector3(x, y, (float)0);
+                transform.position = transform.position + new Vector3(x, y, 0);
                 if (TimeTotal >= DeleteYield)
                 {
                     UnityEngine.Object.Destroy(gameObject);

@@ -53,7 +53,7 @@ public class NecessaryTime : MonoBehaviour
                 }
 
                 TimeGui.text = St.Ltext;
-                St.St_ScoreInt = (float)Mathf.Floor(time_update);
+                St.St_ScoreInt = Mathf.Floor(time_update);
                 enabled = false;
             }
         }

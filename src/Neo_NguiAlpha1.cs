@@ -28,7 +28,7 @@ public class Neo_NguiAlpha1 : MonoBehaviour
     {
         speed = 0.01f;
         delay = 2f;
-        alpha = (float)1;
+        alpha = 1f;
         time_update = 0.02f;
     }
 

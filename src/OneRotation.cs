@@ -51,7 +51,7 @@ public class OneRotation : MonoBehaviour
             transform.Rotate(x, y, z);
             if (RotaionLogX >= 360 || RotaionLogY >= 360 || RotaionLogZ >= 360)
             {
-                transform.eulerAngles = new Vector3((float)0, (float)0, (float)0);
+                transform.eulerAngles = Vector3.zero;
                 enabled = false;
             }
         }

@@ -16,7 +16,7 @@ public class PlayerHit : MonoBehaviour
     {
         if (other.gameObject.tag == "Player")
         {
-            St.St_ScoreInt += (float)1;
+            St.St_ScoreInt += 1;
             if (St.Languag)
             {
                 St.Ltext = St.St_ScoreInt * 100 + "点";

@@ -16,10 +16,10 @@ public class ScreenAlignSet : MonoBehaviour {
 	public virtual void Start() {
 		// Screen corners are converted at z = 0, so the world edges depend on the main camera's
 		// setup when Start runs.
-		VecStart = Camera.main.ScreenToWorldPoint(new Vector3((float)0, (float)0, (float)0));
-		VecEnd = Camera.main.ScreenToWorldPoint(new Vector3((float)Screen.width, (float)Screen.height, (float)0));
+		VecStart = Camera.main.ScreenToWorldPoint(Vector3.zero);
+		VecEnd = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
 		// Integer division: an odd width of 1081 gives 540, half a pixel left of true centre.
-		VecCenter = Camera.main.ScreenToWorldPoint(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2), (float)0));
+		VecCenter = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width / 2, Screen.height / 2, 0));
 		// Only the first enabled flag applies, in the order left, right, top, bottom, centre
 		// width, centre height; the others are ignored.
 		if (left_align) {

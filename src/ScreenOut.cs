@@ -22,8 +22,8 @@ public class ScreenOut : MonoBehaviour {
 		ScreenEnd.transform.parent = base.transform.parent;
 		// Markers are placed once; a camera that moves afterwards leaves them at the old screen
 		// bounds.
-		ScreenStart.transform.position = Camera.main.ScreenToWorldPoint(new Vector3((float)0, (float)0, (float)0));
-		ScreenEnd.transform.position = Camera.main.ScreenToWorldPoint(new Vector3((float)Screen.width, (float)Screen.height, (float)0));
+		ScreenStart.transform.position = Camera.main.ScreenToWorldPoint(Vector3.zero);
+		ScreenEnd.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
 	}
 
 	public virtual void Update() {

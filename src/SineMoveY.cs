@@ -23,10 +23,10 @@ public class SineMoveY : MonoBehaviour {
 			// Phase comes from global time, so copies sharing sokudo oscillate in step.
 			float num = Mathf.Sin(Time.time * sokudo);
 			// y is a fixed step per tick; only the horizontal step follows the sine.
-			base.transform.position = base.transform.position + new Vector3(num * x, y, (float)0);
+			base.transform.position = base.transform.position + new Vector3(num * x, y, 0);
 			// Tilt peaks at ±10 degrees when the sine is ±1.
 			if (Rote_True == flag)
-				base.transform.rotation = Quaternion.Euler((float)0, (float)0, num * 10f);
+				base.transform.rotation = Quaternion.Euler(0, 0, num * 10f);
 			// Removed once y reaches GoalPosi, so this expects y to be positive.
 			if (GoalPosi <= base.transform.position.y)
 				Destroy(base.gameObject);

@@ -69,7 +69,7 @@ public class Taiboku : MonoBehaviour {
 		// Steps are per 0.04 s tick, so speed does not depend on frame rate.
 		if (time_update >= 0.04f) {
 			time_update -= 0.04f;
-			base.transform.position = base.transform.position + new Vector3(x, y, (float)0);
+			base.transform.position = base.transform.position + new Vector3(x, y, 0);
 			// Lifetime is checked only on a tick, so removal can lag DeleteYield by up to one
 			// tick.
 			if (TimeTotal >= DeleteYield)
