@@ -46,9 +46,9 @@ public class TimeManager : MonoBehaviour
     {
         yield return new WaitForSeconds(0.1f);
         if (St.Languag)
-            St.Ltext = string.Empty + St.St_ScoreInt * 1 + "回";
+            St.Ltext = St.St_ScoreInt + "回";
         else
-            St.Ltext = string.Empty + St.St_ScoreInt * 1 + string.Empty;
+            St.Ltext = St.St_ScoreInt.ToString();
         St.Stobj.SendMessage("ScoreKan", St.Ltext, SendMessageOptions.DontRequireReceiver);
         EnterButton.SetActiveRecursively(true);
         PlayerScript.enabled = true;
@@ -124,9 +124,9 @@ public class TimeManager : MonoBehaviour
         clone = (GameObject)UnityEngine.Object.Instantiate(StageArr[StageNo], new Vector3(0f, 0f, 0f), transform.rotation);
         // The score shown here is St_ScoreInt times 100, e.g. 3 successes show 300.
         if (St.Languag)
-            St.Ltext = string.Empty + St.St_ScoreInt * 100 + "回";
+            St.Ltext = St.St_ScoreInt * 100 + "回";
         else
-            St.Ltext = string.Empty + St.St_ScoreInt * 100 + string.Empty;
+            St.Ltext = (St.St_ScoreInt * 100).ToString();
         St.Stobj.SendMessage("ScoreKan", St.Ltext, SendMessageOptions.DontRequireReceiver);
         St._player.SendMessage("PmissKan", SendMessageOptions.DontRequireReceiver);
         SenroKan();
