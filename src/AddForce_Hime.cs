@@ -26,22 +26,17 @@ public class AddForce_Hime : UnityEngine.MonoBehaviour
 	{
 		float x = transform.position.x + MoveX;
 		Vector3 position = transform.position;
-		float x2;
-		position.x = x2 = x;
-		Vector3 position2;
-		transform.position = position2 = position;
+		position.x = x;
+		transform.position = position;
 		float y = transform.position.y + MoveY;
 		position = transform.position;
-		float y2;
-		position.y = y2 = y;
-		transform.position = (position2 = position);
+		position.y = y;
+		transform.position = position;
 		// Adds straight to the raw quaternion z component rather than to an Euler angle.
 		float z = transform.rotation.z + RotationZ;
 		Quaternion rotation = transform.rotation;
-		float z2;
-		rotation.z = z2 = z;
-		Quaternion rotation2;
-		transform.rotation = (rotation2 = rotation);
+		rotation.z = z;
+		transform.rotation = rotation;
 	}
 	public virtual void OnTriggerEnter(Collider other)
 	{

@@ -14,8 +14,7 @@ public class Bullet1 : UnityEngine.MonoBehaviour
 			this.time_update -= 0.02f;
 			float y = transform.position.y + 0.2f;
 			Vector3 position = transform.position;
-			float y2;
-			position.y = y2 = y;
+			position.y = y;
 			transform.position = position;
 		}
 	}

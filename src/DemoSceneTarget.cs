@@ -21,8 +21,7 @@ public class DemoSceneTarget : MonoBehaviour
 				Vector3 target;
 				// With the defaults, x falls in -5..8 and y in -4..4, on z = 0.
 				target = new Vector3(UnityEngine.Random.Range(minX, maxX), UnityEngine.Random.Range(minY, maxY), 0);
-				var pos = target;
-				this.gameObject.transform.position = pos;
+				this.gameObject.transform.position = target;
 		}
 
 		public void Main()

@@ -22,19 +22,18 @@ public class EnemyGet : MonoBehaviour
 
 		public void Update()
 		{
-				time_update = ((time_update + Time.deltaTime));
+				time_update += Time.deltaTime;
 				if (time_update >= 0.02f)
 				{
 						// Subtracting rather than zeroing keeps the leftover time for the next
 						// frame.
-						time_update = ((time_update - 0.02f));
+						time_update -= 0.02f;
 						Vector3 step;
 						float gravityStep;
 						Vector3 position;
 						position = gameObject.transform.position;
 						// Nothing here sets defaultZ, so the pickup stays on z = 0.
-						var z = this.defaultZ;
-						position.z = z;
+						position.z = this.defaultZ;
 						this.gameObject.transform.position = position;
 						step = Vector3.zero;
 						// The step uses velocity from before this step's gravity change.

@@ -10,11 +10,10 @@ public class GroundDefultMove : MonoBehaviour
     {
         Vector3 mPixelPos;
         mPixelPos = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width * 0.9f, transform.position.y, 0));
-        float mx = mPixelPos.x;
         Vector3 mPos;
         mPos = transform.position;
         // Only x changes; y and z stay as placed.
-        mPos.x = mx;
+        mPos.x = mPixelPos.x;
         ///z軸はいったん固定しましたzの値が合わないと消えるので
         transform.position = mPos;
     }
@@ -27,17 +26,15 @@ public class GroundDefultMove : MonoBehaviour
             transform.parent = St._kamera.transform;
             Vector3 mPixelPos;
             mPixelPos = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width * 0.9f, transform.position.y, 0));
-            float mx = mPixelPos.x;
             Vector3 mPos;
             mPos = transform.position;
-            mPos.x = mx;
+            mPos.x = mPixelPos.x;
             ///z軸はいったん固定しましたzの値が合わないと消えるので
             transform.position = mPos;
             // This is set after reparenting, so DefultY is a height relative to the camera.
-            float my = DefultY;
             Vector3 DPos;
             DPos = transform.localPosition;
-            DPos.y = my;
+            DPos.y = DefultY;
             transform.localPosition = DPos;
             // Only components on this same object receive this, and none is required.
             SendMessage("DefultMoveKan", SendMessageOptions.DontRequireReceiver);

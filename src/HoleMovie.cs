@@ -24,8 +24,7 @@ public class HoleMovie : MonoBehaviour
 						float newY;
 						newY = (gameObject.transform.position.y + -1.5f);
 						position = gameObject.transform.position;
-						var value = newY;
-						position.y = value;
+						position.y = newY;
 						this.gameObject.transform.position = position;
 				}
 				else
@@ -36,8 +35,7 @@ public class HoleMovie : MonoBehaviour
 								float newY;
 								newY = (gameObject.transform.position.y + 1.5f);
 								position = gameObject.transform.position;
-								var value = newY;
-								position.y = value;
+								position.y = newY;
 								this.gameObject.transform.position = position;
 						}
 						else
@@ -48,8 +46,7 @@ public class HoleMovie : MonoBehaviour
 										float newX;
 										newX = (gameObject.transform.position.x + -1.5f);
 										position = gameObject.transform.position;
-										var value = newX;
-										position.x = value;
+										position.x = newX;
 										this.gameObject.transform.position = position;
 								}
 								else
@@ -60,8 +57,7 @@ public class HoleMovie : MonoBehaviour
 												float newX;
 												newX = (gameObject.transform.position.x + 1.5f);
 												position = gameObject.transform.position;
-												var value = newX;
-												position.x = value;
+												position.x = newX;
 												this.gameObject.transform.position = position;
 										}
 								}
@@ -81,8 +77,7 @@ public class HoleMovie : MonoBehaviour
 								float downY;
 								downY = (gameObject.transform.position.y + -1.5f);
 								downPosition = gameObject.transform.position;
-								var downValue = downY;
-								downPosition.y = downValue;
+								downPosition.y = downY;
 								this.gameObject.transform.position = downPosition;
 								break;
 
@@ -91,8 +86,7 @@ public class HoleMovie : MonoBehaviour
 								float upY;
 								upY = (gameObject.transform.position.y + 1.5f);
 								upPosition = gameObject.transform.position;
-								var upValue = upY;
-								upPosition.y = upValue;
+								upPosition.y = upY;
 								this.gameObject.transform.position = upPosition;
 								break;
 
@@ -101,8 +95,7 @@ public class HoleMovie : MonoBehaviour
 								float rightX;
 								rightX = (gameObject.transform.position.x + 1.5f);
 								rightPosition = gameObject.transform.position;
-								var rightValue = rightX;
-								rightPosition.x = rightValue;
+								rightPosition.x = rightX;
 								this.gameObject.transform.position = rightPosition;
 								break;
 
@@ -111,8 +104,7 @@ public class HoleMovie : MonoBehaviour
 								float leftX;
 								leftX = (gameObject.transform.position.x + -1.5f);
 								leftPosition = gameObject.transform.position;
-								var leftValue = leftX;
-								leftPosition.x = leftValue;
+								leftPosition.x = leftX;
 								this.gameObject.transform.position = leftPosition;
 								break;
 

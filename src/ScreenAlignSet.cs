@@ -24,35 +24,29 @@ public class ScreenAlignSet : MonoBehaviour {
 		// width, centre height; the others are ignored.
 		if (left_align) {
 			// Only one axis is overwritten, so the other coordinate and z keep their scene values.
-			var x = VecStart.x;
-			var scope = base.transform.position;
-			scope.x = x;
-			base.transform.position = scope;
+			var position = base.transform.position;
+			position.x = VecStart.x;
+			base.transform.position = position;
 		} else if (right_align) {
-			var x = VecEnd.x;
-			var scope2 = base.transform.position;
-			scope2.x = x;
-			base.transform.position = scope2;
+			var position = base.transform.position;
+			position.x = VecEnd.x;
+			base.transform.position = position;
 		} else if (top_align) {
-			var y = VecEnd.y;
-			var scope3 = base.transform.position;
-			scope3.y = y;
-			base.transform.position = scope3;
+			var position = base.transform.position;
+			position.y = VecEnd.y;
+			base.transform.position = position;
 		} else if (bottom_align) {
-			var y = VecStart.y;
-			var scope4 = base.transform.position;
-			scope4.y = y;
-			base.transform.position = scope4;
+			var position = base.transform.position;
+			position.y = VecStart.y;
+			base.transform.position = position;
 		} else if (CenterWidth) {
-			var x = VecCenter.x;
-			var scope5 = base.transform.position;
-			scope5.x = x;
-			base.transform.position = scope5;
+			var position = base.transform.position;
+			position.x = VecCenter.x;
+			base.transform.position = position;
 		} else if (CenterHeight) {
-			var y = VecCenter.y;
-			var scope6 = base.transform.position;
-			scope6.y = y;
-			base.transform.position = scope6;
+			var position = base.transform.position;
+			position.y = VecCenter.y;
+			base.transform.position = position;
 		}
 	}
 

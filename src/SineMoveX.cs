@@ -16,7 +16,6 @@ public class SineMoveX : MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		bool flag = true;
 		time_update += Time.deltaTime;
 		if (time_update >= 0.04f) {
 			time_update -= 0.04f;
@@ -25,7 +24,7 @@ public class SineMoveX : MonoBehaviour {
 			// x is a fixed step per tick; only the vertical step follows the sine.
 			base.transform.position = base.transform.position + new Vector3(x, num * y, 0);
 			// Tilt peaks at ±10 degrees when the sine is ±1.
-			if (Rote_True == flag)
+			if (Rote_True)
 				base.transform.rotation = Quaternion.Euler(0, 0, num * 10f);
 			// Removed once x falls to GoalPosi, so this expects x to be negative.
 			if (GoalPosi >= base.transform.position.x)

@@ -16,7 +16,6 @@ public class SineMoveY : MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		bool flag = true;
 		time_update += Time.deltaTime;
 		if (time_update >= 0.04f) {
 			time_update -= 0.04f;
@@ -25,7 +24,7 @@ public class SineMoveY : MonoBehaviour {
 			// y is a fixed step per tick; only the horizontal step follows the sine.
 			base.transform.position = base.transform.position + new Vector3(num * x, y, 0);
 			// Tilt peaks at ±10 degrees when the sine is ±1.
-			if (Rote_True == flag)
+			if (Rote_True)
 				base.transform.rotation = Quaternion.Euler(0, 0, num * 10f);
 			// Removed once y reaches GoalPosi, so this expects y to be positive.
 			if (GoalPosi <= base.transform.position.y)

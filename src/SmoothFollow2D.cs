@@ -26,8 +26,6 @@ class SmoothFollow2D : MonoBehaviour {
 	
 	public virtual void  Update () 
 	{
-		bool de = true;
-		
 		time_update += Time.deltaTime;
 		
 		// Work runs in fixed 0.01 s steps; subtracting rather than zeroing keeps leftover time, so
@@ -45,10 +43,10 @@ class SmoothFollow2D : MonoBehaviour {
 		if(Mathf.Abs(play_posi.y) >= 0.2f&&movestop == true){
 			movestop = false;
 			
-			ymove = de;
+			ymove = true;
 		}
 		
-		if(Mathf.Abs(play_posi.y) > 0.01f && ymove == de) {
+		if(Mathf.Abs(play_posi.y) > 0.01f && ymove) {
 			Vector3 pos = thisTransform.position;
 			// Only Y is damped toward the target plus kamera_bottom; X and Z stay as they are.
 			pos.y = Mathf.SmoothDamp(

@@ -5,12 +5,11 @@ using UnityEngine;
 public class SuckCllider : MonoBehaviour {
 	public virtual void OnTriggerEnter(Collider other) {
 		if (other.gameObject.tag == "suck") {
-			var y = other.gameObject.transform.position.y;
 			// Moves the parent, not this collider, so this object must have a parent.
-			var scope = base.transform.parent.transform.position;
-			scope.y = y;
+			var position = base.transform.parent.transform.position;
+			position.y = other.gameObject.transform.position.y;
 			// Only y is matched; x and z of the parent stay as they were.
-			base.transform.parent.transform.position = scope;
+			base.transform.parent.transform.position = position;
 		}
 	}
 
