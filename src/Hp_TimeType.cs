@@ -30,7 +30,7 @@ public class Hp_TimeType : MonoBehaviour
     void Update()
     {
         // Cleared every frame so the bar stays unrotated even when its parent turns.
-        DestroyObj.transform.eulerAngles = new Vector3(0, 0, 0);
+        DestroyObj.transform.eulerAngles = Vector3.zero;
         //回転を０にする
 
         time_update += Time.deltaTime;//フレーム時間を足していきます

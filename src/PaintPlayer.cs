@@ -20,7 +20,7 @@ public class PaintPlayer : MonoBehaviour {
 	private Vector3 defaScale;
 	private float _damage_impact;
 	private Vector3 move0;
-	private Vector3 dir = new Vector3(0,0,0);
+	private Vector3 dir = Vector3.zero;
 	CharacterController character;
 	private Vector3 velocity = new Vector3();
 	private bool canJump = true;

@@ -35,13 +35,13 @@ public class TapDemoyu : MonoBehaviour
         if (PlayerLook.transform.right.x < 0)
         {
             RoteY = 180f;
-            P_clone = (GameObject)UnityEngine.Object.Instantiate(P_Idol, new Vector3(0f, 0f, 0f), transform.rotation);
+            P_clone = (GameObject)UnityEngine.Object.Instantiate(P_Idol, Vector3.zero, transform.rotation);
             P_clone.transform.eulerAngles = new Vector3(0f, RoteY, 0f);
         }
         else
         {
             RoteY = 0f;
-            P_clone = (GameObject)UnityEngine.Object.Instantiate(P_Idol, new Vector3(0f, 0f, 0f), transform.rotation);
+            P_clone = (GameObject)UnityEngine.Object.Instantiate(P_Idol, Vector3.zero, transform.rotation);
         }
     }
 
@@ -50,7 +50,7 @@ public class TapDemoyu : MonoBehaviour
         St._player.SetActiveRecursively(true);
         _janken.SetActiveRecursively(false);
         UnityEngine.Object.Destroy(P_clone);
-        P_clone = (GameObject)UnityEngine.Object.Instantiate(P_Attack, new Vector3(0f, 0f, 0f), transform.rotation);
+        P_clone = (GameObject)UnityEngine.Object.Instantiate(P_Attack, Vector3.zero, transform.rotation);
         P_clone.transform.eulerAngles = new Vector3(0f, RoteY, 0f);
         St.Stobj.SendMessage("TimeStartKan", SendMessageOptions.DontRequireReceiver);
     }
@@ -62,7 +62,7 @@ public class TapDemoyu : MonoBehaviour
     public virtual IEnumerator TapOnKan(Vector3 vec)
     {
         UnityEngine.Object.Destroy(P_clone);
-        P_clone = (GameObject)UnityEngine.Object.Instantiate(P_Attack2, new Vector3(0f, 0f, 0f), transform.rotation);
+        P_clone = (GameObject)UnityEngine.Object.Instantiate(P_Attack2, Vector3.zero, transform.rotation);
         P_clone.transform.eulerAngles = new Vector3(0f, RoteY, 0f);
         St.Stobj.SendMessage("paperKan", SendMessageOptions.DontRequireReceiver);
         St._player.rigidbody.useGravity = true;
@@ -76,7 +76,7 @@ public class TapDemoyu : MonoBehaviour
     public virtual void TapVictoryKan()
     {
         UnityEngine.Object.Destroy(P_clone);
-        P_clone = (GameObject)UnityEngine.Object.Instantiate(P_Victory, new Vector3(0f, 0f, 0f), transform.rotation);
+        P_clone = (GameObject)UnityEngine.Object.Instantiate(P_Victory, Vector3.zero, transform.rotation);
         P_clone.transform.eulerAngles = new Vector3(0f, RoteY, 0f);
     }
 

@@ -121,7 +121,7 @@ public class TimeManager : MonoBehaviour
         St.PlayerStopBoo = false;
         // The previous stage is destroyed first, so only one stage clone is in the scene.
         UnityEngine.Object.Destroy(clone);
-        clone = (GameObject)UnityEngine.Object.Instantiate(StageArr[StageNo], new Vector3(0f, 0f, 0f), transform.rotation);
+        clone = (GameObject)UnityEngine.Object.Instantiate(StageArr[StageNo], Vector3.zero, transform.rotation);
         // The score shown here is St_ScoreInt times 100, e.g. 3 successes show 300.
         if (St.Languag)
             St.Ltext = St.St_ScoreInt * 100 + "回";

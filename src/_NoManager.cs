@@ -20,9 +20,9 @@ public class _NoManager : MonoBehaviour {
 		if (scor.Length==1){
 			clone =(GameObject)Instantiate(NoArr[int.Parse(scor.Substring(0, 1))]);
 			clone.transform.parent=transform;
-			clone.transform.localPosition =new Vector3(0f,0f,0f);
-			clone.transform.localEulerAngles=new Vector3(0,0,0);
-			clone.transform.localScale =new Vector3(1,1,1);
+			clone.transform.localPosition =Vector3.zero;
+			clone.transform.localEulerAngles=Vector3.zero;
+			clone.transform.localScale =Vector3.one;
 
 		}else if (scor.Length==2){
 			//2ケタ目
@@ -31,36 +31,36 @@ public class _NoManager : MonoBehaviour {
 			// Two digits sit 0.75 either side of centre, 1.5 apart, the same spacing as the
 			// three-digit layout at -1.5, 0 and 1.5.
 			clone.transform.localPosition =new Vector3(-0.75f,0f,0f);
-			clone.transform.localEulerAngles=new Vector3(0,0,0);
-			clone.transform.localScale =new Vector3(1,1,1);
+			clone.transform.localEulerAngles=Vector3.zero;
+			clone.transform.localScale =Vector3.one;
 
 			//1ケタ目
 			clone =(GameObject)Instantiate(NoArr[int.Parse(scor.Substring(1, 1))]);
 			clone.transform.parent=transform;
 			clone.transform.localPosition =new Vector3(0.75f,0f,0f);
-			clone.transform.localEulerAngles=new Vector3(0,0,0);
-			clone.transform.localScale =new Vector3(1,1,1);
+			clone.transform.localEulerAngles=Vector3.zero;
+			clone.transform.localScale =Vector3.one;
 		}else if (scor.Length==3){
 			//3ケタ目
 			clone =(GameObject)Instantiate(NoArr[int.Parse(scor.Substring(0, 1))]);
 			clone.transform.parent=transform;
 			clone.transform.localPosition =new Vector3(-1.5f,0f,0f);
-			clone.transform.localEulerAngles=new Vector3(0,0,0);
-			clone.transform.localScale =new Vector3(1,1,1);
+			clone.transform.localEulerAngles=Vector3.zero;
+			clone.transform.localScale =Vector3.one;
 
 			//2ケタ目
 			clone =(GameObject)Instantiate(NoArr[int.Parse(scor.Substring(1, 1))]);
 			clone.transform.parent=transform;
-			clone.transform.localPosition =new Vector3(0f,0f,0f);
-			clone.transform.localEulerAngles=new Vector3(0,0,0);
-			clone.transform.localScale =new Vector3(1,1,1);
+			clone.transform.localPosition =Vector3.zero;
+			clone.transform.localEulerAngles=Vector3.zero;
+			clone.transform.localScale =Vector3.one;
 
 			//1ケタ目
 			clone =(GameObject)Instantiate(NoArr[int.Parse(scor.Substring(2, 1))]);
 			clone.transform.parent=transform;
 			clone.transform.localPosition =new Vector3(1.5f,0f,0f);
-			clone.transform.localEulerAngles=new Vector3(0,0,0);
-			clone.transform.localScale =new Vector3(1,1,1);
+			clone.transform.localEulerAngles=Vector3.zero;
+			clone.transform.localScale =Vector3.one;
 		}
 
 

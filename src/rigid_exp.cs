@@ -67,7 +67,7 @@ public partial class rigid_exp : MonoBehaviour {
 		// reset.
 		animation.Stop();
 		exp_boo=false;
-		renderer.material.color = new Color(1,1,1,1);
+		renderer.material.color = Color.white;
 		//見える
 		renderer.enabled = true;
 		catch_icon.SetActiveRecursively(true);
@@ -77,8 +77,8 @@ public partial class rigid_exp : MonoBehaviour {
 		transform.eulerAngles=vec_r;
 		//isKinematicじゃない、つまり動いてる。
 		if(!rigidbody.isKinematic){
-			rigidbody.velocity=new Vector3(0,0,0);
-			rigidbody.angularVelocity=new Vector3(0, 0, 0);
+			rigidbody.velocity=Vector3.zero;
+			rigidbody.angularVelocity=Vector3.zero;
 		}
 	}
 	//--↓メッセージ受け取り
@@ -96,8 +96,8 @@ public partial class rigid_exp : MonoBehaviour {
 		catch_icon.SetActiveRecursively(true);
 		// Physics starts only once the block is in view, with any leftover velocity cleared.
 		rigidbody.isKinematic = false;
-		rigidbody.velocity=new Vector3(0,0,0);
-		rigidbody.angularVelocity=new Vector3(0, 0, 0);
+		rigidbody.velocity=Vector3.zero;
+		rigidbody.angularVelocity=Vector3.zero;
 	}
 	public void OnCollisionEnter(Collision hit){
 		// exp_boo makes the explosion start only once until zero_posi clears it.

@@ -58,8 +58,8 @@ public partial class rigidbody : MonoBehaviour {
 		transform.eulerAngles=vec_r;
 		//isKinematicじゃない、つまり動いてる。
 		if(!rigidbody.isKinematic){
-			rigidbody.velocity=new Vector3(0,0,0);
-			rigidbody.angularVelocity=new Vector3(0, 0, 0);
+			rigidbody.velocity=Vector3.zero;
+			rigidbody.angularVelocity=Vector3.zero;
 		}
 	}
 	public void visible_off() {
@@ -73,8 +73,8 @@ public partial class rigidbody : MonoBehaviour {
 		//見える
 		renderer.enabled = true;
 		rigidbody.isKinematic = false;
-		rigidbody.velocity=new Vector3(0,0,0);
-		rigidbody.angularVelocity=new Vector3(0, 0, 0);
+		rigidbody.velocity=Vector3.zero;
+		rigidbody.angularVelocity=Vector3.zero;
 	}
 	/// <summary>
 	/// Enemies are killed only when EnemyHit is set and the impact speed on x or y is at least 0.4.

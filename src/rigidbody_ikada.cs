@@ -70,8 +70,8 @@ public partial class rigidbody_ikada : MonoBehaviour {
 		transform.eulerAngles=vec_r;
 		//isKinematicじゃない、つまり動いてる。
 		if(!rigidbody.isKinematic){
-			rigidbody.velocity=new Vector3(0,0,0);
-			rigidbody.angularVelocity=new Vector3(0, 0, 0);
+			rigidbody.velocity=Vector3.zero;
+			rigidbody.angularVelocity=Vector3.zero;
 		}
 	}
 	public void visible_off() {
@@ -84,8 +84,8 @@ public partial class rigidbody_ikada : MonoBehaviour {
 		//見える
 		renderer.enabled = true;
 		rigidbody.isKinematic = false;
-		rigidbody.velocity=new Vector3(0,0,0);
-		rigidbody.angularVelocity=new Vector3(0, 0, 0);
+		rigidbody.velocity=Vector3.zero;
+		rigidbody.angularVelocity=Vector3.zero;
 	}
 	/// <summary>
 	/// Kills enemies only when EnemyHit is set and the impact is at least 0.4 on x or y; the fall

@@ -51,11 +51,11 @@ public class sakana : MonoBehaviour {
 			}else if(ScreenX.y >= this.transform.position.x && leftboo ==true){
 				leftboo=false;
 				x *=-1;
-				this.transform.eulerAngles =new Vector3(0,0,0);
+				this.transform.eulerAngles =Vector3.zero;
 			}
 		} else if (DeadBoo && !GetBoo) {
 			this.transform.parent =St._player.transform; 
-			this.transform.localPosition =new Vector3(0,0,0);
+			this.transform.localPosition =Vector3.zero;
 			// The int Range gives 88 to 91 degrees, a jitter while held by the player.
 			this.transform.eulerAngles =new Vector3(0,0,Random.Range(88,92));
 		}
