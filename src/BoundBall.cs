@@ -117,13 +117,13 @@ public class BoundBall : MonoBehaviour {
 			// applied twice.
 			transform.position = transform.position + move0;
 			character.Move(move0);
-			if ((character.isGrounded))
+			if (character.isGrounded)
 				velocity = Vector3.zero;
 			
 			
 			// r_boo records the last facing (3 for positive, 1 for negative) so a new direction
 			// resets r_int only once.
-			if((r_interval==false)){
+			if(r_interval==false){
 				if(MoveSkin>0){//LeftMove
 					if(r_boo == 3){
 						return;

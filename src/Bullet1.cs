@@ -22,7 +22,7 @@ public class Bullet1 : UnityEngine.MonoBehaviour
 	{
 		string tag = other.tag;
 		// Destroyed on hitting either the top boundary or an enemy.
-		if (!(tag == "TopCollider"))
+		if (tag != "TopCollider")
 		{
 			if (tag == "Enemy")
 			{

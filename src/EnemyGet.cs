@@ -52,13 +52,13 @@ public class EnemyGet : MonoBehaviour
 		public void OnTriggerEnter(Collider other)
 		{
 				// Side walls only stop horizontal drift; the bottom edge removes the pickup.
-				if (((other.gameObject.name == "Left") || (other.gameObject.name == "Right")))
+				if (other.gameObject.name == "Left" || other.gameObject.name == "Right")
 				{
 						MoveXStopKan();
 				}
 				else
 				{
-						if ((other.gameObject.name == "Under"))
+						if (other.gameObject.name == "Under")
 						{
 								UnityEngine.Object.Destroy(this.gameObject);
 						}

@@ -9,9 +9,9 @@ public class GoalCollider : MonoBehaviour
 
 		public IEnumerator OnTriggerEnter(Collider other)
 		{
-				if ((other.gameObject.tag == "Player"))
+				if (other.gameObject.tag == "Player")
 				{
-						print(("aa"));
+						print("aa");
 						St._ColorAni.animation.Play("test");
 						// The flash lasts 0.05 s before it stops.
 						yield return new WaitForSeconds(0.05f);

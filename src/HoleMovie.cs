@@ -18,7 +18,7 @@ public class HoleMovie : MonoBehaviour
 				movePosi = gameObject.transform.position;
 				// 1 moves down, 2 up, 3 left and 4 right, each by one 1.5-unit tile. Any other
 				// value leaves the hole in place.
-				if ((i == 1))
+				if (i == 1)
 				{
 						Vector3 position;
 						float newY;
@@ -29,7 +29,7 @@ public class HoleMovie : MonoBehaviour
 				}
 				else
 				{
-						if ((i == 2))
+						if (i == 2)
 						{
 								Vector3 position;
 								float newY;
@@ -40,7 +40,7 @@ public class HoleMovie : MonoBehaviour
 						}
 						else
 						{
-								if ((i == 3))
+								if (i == 3)
 								{
 										Vector3 position;
 										float newX;
@@ -51,7 +51,7 @@ public class HoleMovie : MonoBehaviour
 								}
 								else
 								{
-										if ((i == 4))
+										if (i == 4)
 										{
 												Vector3 position;
 												float newX;

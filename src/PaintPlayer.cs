@@ -155,7 +155,7 @@ public class PaintPlayer : MonoBehaviour {
 		character.Move(move0);
 		
 		
-		if ((character.isGrounded))
+		if (character.isGrounded)
 			velocity = Vector3.zero;
 		
 		
