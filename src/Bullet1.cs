@@ -20,11 +20,11 @@ public class Bullet1 : UnityEngine.MonoBehaviour
 	}
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		string tag = other.tag;
+		string otherTag = other.tag;
 		// Destroyed on hitting either the top boundary or an enemy.
-		if (tag != "TopCollider")
+		if (otherTag != "TopCollider")
 		{
-			if (tag == "Enemy")
+			if (otherTag == "Enemy")
 			{
 				UnityEngine.Object.Destroy(transform.gameObject);
 			}

@@ -48,54 +48,54 @@ public class MenuNguiUpdate : MonoBehaviour
             CharacterItem2.gameObject.transform.parent.gameObject.collider.enabled = true;
             CharacterItem3.gameObject.transform.parent.gameObject.collider.enabled = true;
             int characterNo;
-            Color color = CharacterItem0.color;
-            color.a = 1;
-            CharacterItem0.color = color;
-            Color color2 = CharacterItem1.color;
+            Color color0 = CharacterItem0.color;
+            color0.a = 1;
+            CharacterItem0.color = color0;
+            Color color1 = CharacterItem1.color;
+            color1.a = 1;
+            CharacterItem1.color = color1;
+            Color color2 = CharacterItem2.color;
             color2.a = 1;
-            CharacterItem1.color = color2;
-            Color color3 = CharacterItem2.color;
+            CharacterItem2.color = color2;
+            Color color3 = CharacterItem3.color;
             color3.a = 1;
-            CharacterItem2.color = color3;
-            Color color4 = CharacterItem3.color;
-            color4.a = 1;
-            CharacterItem3.color = color4;
+            CharacterItem3.color = color3;
             // Only CharacterNo 0 to 3 is disabled and dimmed to 30% alpha. Any other value leaves
             // all four selectable.
             characterNo = PlayerPrefs.GetInt("CharacterNo");
             if (characterNo == 0)
             {
                 CharacterItem0.gameObject.transform.parent.gameObject.collider.enabled = false;
-                Color color5 = CharacterItem0.color;
-                color5.a = 0.3f;
-                CharacterItem0.color = color5;
+                Color dimmed = CharacterItem0.color;
+                dimmed.a = 0.3f;
+                CharacterItem0.color = dimmed;
             }
             else
             {
                 if (characterNo == 1)
                 {
                     CharacterItem1.gameObject.transform.parent.gameObject.collider.enabled = false;
-                    Color color6 = CharacterItem1.color;
-                    color6.a = 0.3f;
-                    CharacterItem1.color = color6;
+                    Color dimmed = CharacterItem1.color;
+                    dimmed.a = 0.3f;
+                    CharacterItem1.color = dimmed;
                 }
                 else
                 {
                     if (characterNo == 2)
                     {
                         CharacterItem2.gameObject.transform.parent.gameObject.collider.enabled = false;
-                        Color color7 = CharacterItem2.color;
-                        color7.a = 0.3f;
-                        CharacterItem2.color = color7;
+                        Color dimmed = CharacterItem2.color;
+                        dimmed.a = 0.3f;
+                        CharacterItem2.color = dimmed;
                     }
                     else
                     {
                         if (characterNo == 3)
                         {
                             CharacterItem3.gameObject.transform.parent.gameObject.collider.enabled = false;
-                            Color color8 = CharacterItem3.color;
-                            color8.a = 0.3f;
-                            CharacterItem3.color = color8;
+                            Color dimmed = CharacterItem3.color;
+                            dimmed.a = 0.3f;
+                            CharacterItem3.color = dimmed;
                         }
                     }
                 }

@@ -15,8 +15,8 @@ public class SuperShot : MonoBehaviour {
 		// trigger.
 		if (time_update >= 0.02f) {
 			time_update -= 0.02f;
-			string tag = collision.tag;
-			if (tag == "Enemy")
+			string collisionTag = collision.tag;
+			if (collisionTag == "Enemy")
 				collision.SendMessage("SuperDamageKan", SendMessageOptions.DontRequireReceiver);
 		}
 	}

@@ -5,7 +5,7 @@ public class loading_auto : MonoBehaviour {
 	
 	private AsyncOperation ao;
 	
-	private float de;
+	private float Min;
 	public string scene_name;
 	public GameObject plogress_obj;
 	private bool plogress;
@@ -36,10 +36,10 @@ public class loading_auto : MonoBehaviour {
 				// The bar's starting width is its full width; it starts drawn at 10% of that so
 				// something is visible at 0 progress.
 				Max=plogress_obj.transform.localScale.x;
-				de=(plogress_obj.transform.localScale.x * 0.1f);
+				Min=(plogress_obj.transform.localScale.x * 0.1f);
 				
 				
-				plogress_obj.transform.localScale=new Vector3(de,plogress_obj.transform.localScale.y,plogress_obj.transform.localScale.z);
+				plogress_obj.transform.localScale=new Vector3(Min,plogress_obj.transform.localScale.y,plogress_obj.transform.localScale.z);
 				
 				
 				//指定されたシーンの読み込みを開始
@@ -64,7 +64,7 @@ public class loading_auto : MonoBehaviour {
 			if(plogress==true){
 				// Width is Max*progress plus the 10% start, so at the 0.9 progress cap it reaches
 				// the full width, for example 0.9*2 + 0.2 = 2 for a bar width of 2.
-				plogress_obj.transform.localScale=new Vector3(Max*ao.progress + de ,plogress_obj.transform.localScale.y,plogress_obj.transform.localScale.z);
+				plogress_obj.transform.localScale=new Vector3(Max*ao.progress + Min ,plogress_obj.transform.localScale.y,plogress_obj.transform.localScale.z);
 				
 				
 			}

@@ -63,8 +63,8 @@ public class player : MonoBehaviour {
 				TouchFalse =false;
 				TouchTrue =true;
 			}
-			Vector3 hito =Camera.main.ScreenToWorldPoint (new Vector3(t.position.x,0,Camera.main.transform.position.z*-1));
-			this.transform.position =new Vector3(PTouchVec.x+((hito.x-TouchStart.x)*2),this.transform.position.y,this.transform.position.z);
+			Vector3 touchNow =Camera.main.ScreenToWorldPoint (new Vector3(t.position.x,0,Camera.main.transform.position.z*-1));
+			this.transform.position =new Vector3(PTouchVec.x+((touchNow.x-TouchStart.x)*2),this.transform.position.y,this.transform.position.z);
 			if (StopperLeft >= this.transform.position.x ) {
 				this.transform.position =new Vector3(StopperLeft,this.transform.position.y,this.transform.position.z);
 			}

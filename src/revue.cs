@@ -11,13 +11,13 @@ public class revue : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		int mi=0;
+		int startCount=0;
 
 
 		// A missing key reads as 0, so the first launch stores 1.
-		mi=PlayerPrefs.GetInt("RevieStartCount");
-		mi+=1;
-		PlayerPrefs.SetInt("RevieStartCount",mi);
+		startCount=PlayerPrefs.GetInt("RevieStartCount");
+		startCount+=1;
+		PlayerPrefs.SetInt("RevieStartCount",startCount);
 
 		if(PlayerPrefs.GetInt("RevieStartCount")>= 3)if(PlayerPrefs.GetInt("RevieCount") <= 0)if(Application.systemLanguage.ToString() == "Japanese"){
 				revie.spriteName="review";

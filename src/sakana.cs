@@ -39,9 +39,9 @@ public class sakana : MonoBehaviour {
 		time_update -= 0.04f;
 		if (!DeadBoo) {
 			// The bob amplitude is y; the tilt stays within ±10 degrees.
-			float rad=	Mathf.Sin (Time.time *sokudo);
-			this.transform.position +=new Vector3(x,rad*y,0);
-			this.transform.rotation =Quaternion.Euler(0,this.transform.eulerAngles.y,rad*10);
+			float sine=	Mathf.Sin (Time.time *sokudo);
+			this.transform.position +=new Vector3(x,sine*y,0);
+			this.transform.rotation =Quaternion.Euler(0,this.transform.eulerAngles.y,sine*10);
 			// The leftboo check turns the fish only while it heads toward that bound, so it
 			// doesn't flip every step while beyond it.
 			if(ScreenX.x <= this.transform.position.x && leftboo ==false){
