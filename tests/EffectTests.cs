@@ -16,7 +16,7 @@ public class EffectTests : Scene
 	static string Got(GameObject go) { return go.GetComponent<EffectProbe>().got; }
 
 	[Fact]
-	public void J48_fades_step_after_their_delay_and_end_as_each_script_says()
+	public void fades_step_after_their_delay_and_end_as_each_script_says()
 	{
 		var flash = Obj("Flash", typeof(UIWidget), typeof(FlashAlpha));
 		GameObject fadeOut = Obj("Out", typeof(UIWidget), typeof(Neo_NguiAlpha0)), fadeIn = Obj("In", typeof(UIWidget), typeof(Neo_NguiAlpha1));
@@ -40,7 +40,7 @@ public class EffectTests : Scene
 	}
 
 	[Fact]
-	public void J49_floating_text_clone_shows_its_text_rises_fades_with_its_shadow_and_goes_letters_appear_in_turn()
+	public void floating_text_clone_shows_its_text_rises_fades_with_its_shadow_and_goes_letters_appear_in_turn()
 	{
 		var prefab = Engine.Prefab(Obj("TextAnime", typeof(TextMesh), typeof(TextMeshStr), typeof(TextMeshAnime)));
 		var shadow = Obj("Shadow", typeof(TextMesh));
@@ -83,7 +83,7 @@ public class EffectTests : Scene
 	}
 
 	[Fact]
-	public void J50_tenmetu_blinks_each_interval_ends_shown_and_disabled_and_blinks_again_on_onenabled()
+	public void tenmetu_blinks_each_interval_ends_shown_and_disabled_and_blinks_again_on_onenabled()
 	{
 		var blink = Obj("Blink", typeof(Renderer), typeof(tenmetu));
 		var t = blink.GetComponent<tenmetu>();
@@ -100,7 +100,7 @@ public class EffectTests : Scene
 	}
 
 	[Fact]
-	public void J51_sprite_sheets_pick_the_cell_from_time_freeze_on_MoveStopBoo_one_stop_holds_its_end()
+	public void sprite_sheets_pick_the_cell_from_time_freeze_on_MoveStopBoo_one_stop_holds_its_end()
 	{
 		St.MoveStopBoo = true;
 		var loop = Obj("Loop", typeof(Renderer), typeof(TextureAnime)).GetComponent<TextureAnime>();
@@ -126,7 +126,7 @@ public class EffectTests : Scene
 	}
 
 	[Fact]
-	public void J52_materials_get_textures_and_tiling_and_the_background_swaps_at_the_animation_event()
+	public void materials_get_textures_and_tiling_and_the_background_swaps_at_the_animation_event()
 	{
 		Texture t1 = new Texture("t1"), t2 = new Texture("t2");
 		Obj("Change", typeof(Renderer), typeof(M_TextureChange)).GetComponent<M_TextureChange>().Texture01 = t1;
@@ -153,7 +153,7 @@ public class EffectTests : Scene
 	}
 
 	[Fact]
-	public void J53_previews_keep_only_the_newest_pose_clone_facing_the_player_and_taps_drive_the_round()
+	public void previews_keep_only_the_newest_pose_clone_facing_the_player_and_taps_drive_the_round()
 	{
 		GameObject Pose(string n) => Engine.Prefab(Obj(n));
 		var man = Obj("Man", typeof(TexAnManager)).GetComponent<TexAnManager>();
@@ -199,7 +199,7 @@ public class EffectTests : Scene
 	}
 
 	[Fact]
-	public void J54_hp_bar_shrinks_each_step_keeps_upright_and_at_the_end_tells_both_and_goes()
+	public void hp_bar_shrinks_each_step_keeps_upright_and_at_the_end_tells_both_and_goes()
 	{
 		var stobj = Obj("Stobj", typeof(St));
 		var racket = Obj("player", typeof(EffectProbe));
@@ -232,7 +232,7 @@ public class EffectTests : Scene
 	}
 
 	[Fact]
-	public void J55_line_follows_its_target_every_0_04_s_and_a_hit_target_bursts_then_jumps()
+	public void line_follows_its_target_every_0_04_s_and_a_hit_target_bursts_then_jumps()
 	{
 		var aim = Obj("Aim");
 		aim.transform.position = new Vector3(1, 2, 3);

@@ -41,7 +41,7 @@ public class MoverTests : Scene
 	static void In(float v, float from, float to) { Assert.InRange(v, from - 1e-4f, to + 1e-4f); }
 
 	[Fact]
-	public void J31_spawners_clone_at_their_intervals_inside_their_ranges_and_RandamInstant_by_the_score()
+	public void spawners_clone_at_their_intervals_inside_their_ranges_and_RandamInstant_by_the_score()
 	{
 		Stobj(Cam(10, 2));
 		Engine.Step(0.1f);
@@ -82,7 +82,7 @@ public class MoverTests : Scene
 	}
 
 	[Fact]
-	public void J32_timed_removal_after_Sec_when_the_particles_stop_and_off_screen()
+	public void timed_removal_after_Sec_when_the_particles_stop_and_off_screen()
 	{
 		Cam(10, 0);
 		var sd = Add<SecDestroy>("sd");
@@ -103,7 +103,7 @@ public class MoverTests : Scene
 	}
 
 	[Fact]
-	public void J33_straight_movers_step_scale_by_score_pause_reverse_and_end()
+	public void straight_movers_step_scale_by_score_pause_reverse_and_end()
 	{
 		St.St_ScoreInt = 12;
 		var bullet = Add<Bullet1>("bullet");
@@ -147,7 +147,7 @@ public class MoverTests : Scene
 	}
 
 	[Fact]
-	public void J34_wavy_movers_follow_the_sine_turn_at_the_screen_bounds_and_end()
+	public void wavy_movers_follow_the_sine_turn_at_the_screen_bounds_and_end()
 	{
 		Cam(0, 0);
 		var player = Obj("player");
@@ -194,7 +194,7 @@ public class MoverTests : Scene
 	}
 
 	[Fact]
-	public void J35_endless_scroll_wraps_to_the_start_and_followers_copy_x()
+	public void endless_scroll_wraps_to_the_start_and_followers_copy_x()
 	{
 		var cam = Obj("camera");
 		var player = Obj("player");
@@ -227,7 +227,7 @@ public class MoverTests : Scene
 	}
 
 	[Fact]
-	public void J36_rotations_scale_speed_at_load_turn_once_and_turn_wait_repeat()
+	public void rotations_scale_speed_at_load_turn_once_and_turn_wait_repeat()
 	{
 		var loop = Add<loop_rotation>("loop");
 		loop.speed = 3;
@@ -263,7 +263,7 @@ public class MoverTests : Scene
 	}
 
 	[Fact]
-	public void J37_wigglee_from_tekkyuu_and_wood_break_restarts_the_shake_around_the_current_place()
+	public void wigglee_from_tekkyuu_and_wood_break_restarts_the_shake_around_the_current_place()
 	{
 		var cam = Obj("camera", typeof(wiggle));
 		Stobj(cam);
@@ -288,7 +288,7 @@ public class MoverTests : Scene
 	}
 
 	[Fact]
-	public void J38_camera_follows_y_and_turns_to_the_goal_and_back()
+	public void camera_follows_y_and_turns_to_the_goal_and_back()
 	{
 		var cam = Cam(0, 0);
 		var target = Obj("player");
@@ -329,7 +329,7 @@ public class MoverTests : Scene
 	}
 
 	[Fact]
-	public void J39_screen_alignment_of_ScreenAlignSet_and_GroundDefultMove_with_Hashigo()
+	public void screen_alignment_of_ScreenAlignSet_and_GroundDefultMove_with_Hashigo()
 	{
 		var cam = Cam(1, 2);
 		Stobj(cam);

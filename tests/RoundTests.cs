@@ -9,7 +9,7 @@ public class RoundTests : Scene
 	[Theory]
 	[InlineData("ja_JP.UTF-8", true)]
 	[InlineData("ko_KR.UTF-8", false)]
-	public void J1_St_binds_the_scene_at_load_and_resets_the_round_at_Start(string lang, bool japanese)
+	public void St_binds_the_scene_at_load_and_resets_the_round_at_Start(string lang, bool japanese)
 	{
 		Language(lang);
 		St.St_ScoreInt = 7; St.GameOverMenuBoo = St.MoveStopBoo = true; St.PlayerStopBoo = St.EnemyStopBoo = false; St.Ltext = "old";
@@ -32,7 +32,7 @@ public class RoundTests : Scene
 	[Theory]
 	[InlineData("en_US.UTF-8", "0")]
 	[InlineData("ja_JP.UTF-8", "0回")]
-	public void J2_round_start_shows_score_and_button_and_wakes_the_player(string lang, string score)
+	public void round_start_shows_score_and_button_and_wakes_the_player(string lang, string score)
 	{
 		Language(lang);
 		GameObject stobj = Obj("Stobj", typeof(St), typeof(TimeManager), typeof(Receiver));
@@ -89,7 +89,7 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void J3_a_miss_takes_the_only_life_and_ends_the_game_2_s_later()
+	public void a_miss_takes_the_only_life_and_ends_the_game_2_s_later()
 	{
 		var time = Round();
 		var got = Got(time);
@@ -111,7 +111,7 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void J4_a_success_scores_and_3_s_later_brings_the_next_stage_up_to_the_last()
+	public void a_success_scores_and_3_s_later_brings_the_next_stage_up_to_the_last()
 	{
 		var time = Round();
 		var got = Got(time);
@@ -140,7 +140,7 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void J5_enter_down_and_press_buttons_reach_the_player()
+	public void enter_down_and_press_buttons_reach_the_player()
 	{
 		GameObject stobj = Stobj(typeof(TimeManager)), racket = Obj("player", typeof(RoundProbe)), enter = Obj("Enter", typeof(EnterButton));
 		stobj.GetComponent<St>().player = racket;
@@ -154,7 +154,7 @@ public class RoundTests : Scene
 	[Theory]
 	[InlineData("en_US.UTF-8", "highest score")]
 	[InlineData("ja_JP.UTF-8", "最高スコア")]
-	public void J6_HUD_labels_popup_flash_and_start_animation(string lang, string best)
+	public void HUD_labels_popup_flash_and_start_animation(string lang, string best)
 	{
 		Language(lang);
 		var hud = Hud();
@@ -182,7 +182,7 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void J7_pause_freezes_time_with_ad_and_panel_and_the_app_pause_does_unless_game_over()
+	public void pause_freezes_time_with_ad_and_panel_and_the_app_pause_does_unless_game_over()
 	{
 		var hud = Hud();
 		hud.poause_now.SetActiveRecursively(false);
@@ -207,7 +207,7 @@ public class RoundTests : Scene
 	[Theory]
 	[InlineData("en_US.UTF-8", 12, "15", "15")]
 	[InlineData("ja_JP.UTF-8", 20, "15回", "20回")]
-	public void J8_game_over_keeps_a_higher_best_then_shows_result_and_menu(string lang, int best, string score, string total)
+	public void game_over_keeps_a_higher_best_then_shows_result_and_menu(string lang, int best, string score, string total)
 	{
 		Language(lang);
 		PlayerPrefs.SetInt("BestScore", best);
@@ -234,7 +234,7 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void J9_first_touch_drags_the_racket_twice_as_far_within_the_stoppers()
+	public void first_touch_drags_the_racket_twice_as_far_within_the_stoppers()
 	{
 		GameObject cam = Obj("Camera", typeof(Camera));
 		cam.tag = "MainCamera";
@@ -260,7 +260,7 @@ public class RoundTests : Scene
 	[InlineData("wrong colour", "BgmStopKan Pdead_bgm GameEndKan")]
 	[InlineData("Dead", "BgmStopKan Pdead_bgm GameEndKan")]
 	[InlineData("P_GameOverKan", "GameEndKan")]
-	public void J10_the_racket_colour_ball_scores_and_each_way_of_losing_ends_the_game(string end, string sent)
+	public void the_racket_colour_ball_scores_and_each_way_of_losing_ends_the_game(string end, string sent)
 	{
 		GameObject stobj = Stobj();
 		var p = Player();
@@ -286,7 +286,7 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void J11_enemy_sends_waves_of_every_ball_faster_with_the_score_until_stopped()
+	public void enemy_sends_waves_of_every_ball_faster_with_the_score_until_stopped()
 	{
 		St.EnemyStopBoo = false;
 		St.St_ScoreInt = 10;
@@ -323,7 +323,7 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void J12_BGM_plays_intro_or_loop_one_shots_pause_resume_and_AudioLoop_plays_while_enabled()
+	public void BGM_plays_intro_or_loop_one_shots_pause_resume_and_AudioLoop_plays_while_enabled()
 	{
 		BGM Music(bool intro)
 		{
@@ -356,7 +356,7 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void J13_time_limit_counts_after_start_and_ends_the_game_once_at_30_s()
+	public void time_limit_counts_after_start_and_ends_the_game_once_at_30_s()
 	{
 		var w = Stobj(typeof(TimeWatch)).GetComponent<TimeWatch>();
 		w.TimeGui = Label();
@@ -382,7 +382,7 @@ public class RoundTests : Scene
 	[Theory]
 	[InlineData("en_US.UTF-8", "NecessaryTime : 12sec")]
 	[InlineData("ja_JP.UTF-8", "所要時間 : 12秒")]
-	public void J14_elapsed_time_label_becomes_the_score_at_game_over(string lang, string label)
+	public void elapsed_time_label_becomes_the_score_at_game_over(string lang, string label)
 	{
 		Language(lang);
 		var n = Stobj(typeof(NecessaryTime)).GetComponent<NecessaryTime>();
@@ -398,7 +398,7 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void J15_tick_countdowns_count_to_the_limit_and_end_after_StopwatchKan()
+	public void tick_countdowns_count_to_the_limit_and_end_after_StopwatchKan()
 	{
 		GameObject stobj = Stobj(typeof(timeSlot), typeof(RoundTicks));
 		var slot = stobj.GetComponent<timeSlot>();
@@ -421,7 +421,7 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void J16_ability_timer_stops_its_object_past_the_saved_limit_and_can_be_reset()
+	public void ability_timer_stops_its_object_past_the_saved_limit_and_can_be_reset()
 	{
 		PlayerPrefs.SetInt("abilityShield", 1);
 		GameObject shield = Obj("Shield", typeof(StopWatch)), sender = Obj("Sender", typeof(RoundProbe));
@@ -437,7 +437,7 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void J17_TimeControl_holds_the_time_scale_every_frame()
+	public void TimeControl_holds_the_time_scale_every_frame()
 	{
 		Obj("TimeControl", typeof(TimeControl)).GetComponent<TimeControl>().TimeC = 0.5f;
 		Engine.Step();
@@ -451,7 +451,7 @@ public class RoundTests : Scene
 	[Theory]
 	[InlineData("en_US.UTF-8", "Play ping-pong for mind-training")]
 	[InlineData("ja_JP.UTF-8", "脳トレ卓球")]
-	public void J18_share_buttons_tweet_the_game_and_the_score(string lang, string title)
+	public void share_buttons_tweet_the_game_and_the_score(string lang, string title)
 	{
 		Language(lang);
 		St.St_ScoreInt = 7;
@@ -464,7 +464,7 @@ public class RoundTests : Scene
 	[Theory]
 	[InlineData("en_US.UTF-8", "pt")]
 	[InlineData("ja_JP.UTF-8", "点")]
-	public void J19_pickups_add_to_the_score_and_the_height_becomes_it(string lang, string unit)
+	public void pickups_add_to_the_score_and_the_height_becomes_it(string lang, string unit)
 	{
 		Language(lang);
 		GameObject stobj = Stobj(), racket = Player().gameObject, item = Obj("Item", typeof(ScoreItem));
@@ -505,7 +505,7 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void J20_goals_send_success_and_leaving_the_stage_a_miss_unless_stopped()
+	public void goals_send_success_and_leaving_the_stage_a_miss_unless_stopped()
 	{
 		GameObject stobj = Stobj(), flag = Obj("Goal", typeof(GoalFlag)), hit = Obj("EnemyHit", typeof(EnemyHit)), outside = Obj("Out", typeof(StageOutCollider));
 		Engine.Step();
@@ -528,7 +528,7 @@ public class RoundTests : Scene
 	[InlineData(7, 0f)]
 	[InlineData(42, -0.75f, 0.75f)]
 	[InlineData(305, -1.5f, 0f, 1.5f)]
-	public void J21_digit_score_places_one_clone_per_digit_centred(int score, params float[] xs)
+	public void digit_score_places_one_clone_per_digit_centred(int score, params float[] xs)
 	{
 		var no = Obj("No", typeof(_NoManager)).GetComponent<_NoManager>();
 		no.transform.position = new Vector3(10, 2, 0);

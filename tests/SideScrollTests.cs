@@ -62,7 +62,7 @@ public class SideScrollTests : Scene, System.IDisposable
 	[Theory]
 	[InlineData(0.02f)]
 	[InlineData(0.01f)]
-	public void J40_PaintPlayer_runs_jumps_stops_dies(float frame)
+	public void PaintPlayer_runs_jumps_stops_dies(float frame)
 	{
 		var pp = Obj("player", typeof(PaintPlayer)).GetComponent<PaintPlayer>();
 		Put(pp, "2D Side Scroller");
@@ -91,7 +91,7 @@ public class SideScrollTests : Scene, System.IDisposable
 	}
 
 	[Fact]
-	public void J41_BoundBall_hops_turns_carries_hides()
+	public void BoundBall_hops_turns_carries_hides()
 	{
 		var attack = Col("attack_coli");
 		var hero = Put(Put(attack, "hand"), "hero");
@@ -114,7 +114,7 @@ public class SideScrollTests : Scene, System.IDisposable
 	}
 
 	[Fact]
-	public void J42_guns_fire_by_interval_and_facing()
+	public void guns_fire_by_interval_and_facing()
 	{
 		GameObject Find(string n) => GameObject.Find(n + "(Clone)");
 		var hero = Obj("hero", typeof(SideProbe));
@@ -151,7 +151,7 @@ public class SideScrollTests : Scene, System.IDisposable
 	}
 
 	[Fact]
-	public void J43_props_wake_hit_explode_reset()
+	public void props_wake_hit_explode_reset()
 	{
 		Bind();
 		var icon = Engine.Prefab(Obj("icon"));
@@ -199,7 +199,7 @@ public class SideScrollTests : Scene, System.IDisposable
 	}
 
 	[Fact]
-	public void J44_blocks_freeze_break_and_stack()
+	public void blocks_freeze_break_and_stack()
 	{
 		Bind();
 		var block = Obj("block", typeof(Rigidbody), typeof(BlockRigid));
@@ -225,7 +225,7 @@ public class SideScrollTests : Scene, System.IDisposable
 	}
 
 	[Fact]
-	public void J45_stage_triggers_send_and_move()
+	public void stage_triggers_send_and_move()
 	{
 		var player = Bind();
 		Collider hero = Col("hero", "Player"), foe = Col("foe", "Enemy", typeof(SideProbe)), dmg = Col("dmg", "damage");
@@ -292,7 +292,7 @@ public class SideScrollTests : Scene, System.IDisposable
 	}
 
 	[Fact]
-	public void J46_knock_offs_and_pickups_fly()
+	public void knock_offs_and_pickups_fly()
 	{
 		var hime = Add<AddForce_Hime>(typeof(SideProbe)); hime.tag = "Enemy";
 		var spin = Obj("spin", typeof(PlayerDead_Togedan)).transform;
@@ -322,7 +322,7 @@ public class SideScrollTests : Scene, System.IDisposable
 	}
 
 	[Fact]
-	public void J47_swipes_move_the_hole_and_rearm()
+	public void swipes_move_the_hole_and_rearm()
 	{
 		Bind();
 		Add<Gesture>();

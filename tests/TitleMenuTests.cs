@@ -31,7 +31,7 @@ public class TitleMenuTests : Scene
 	[Theory]
 	[InlineData("ja_JP.UTF-8", "LogoImg_jp", "TutorialImg")]
 	[InlineData("en_US.UTF-8", "LogoImg_eu", "TutorialImg_eu")]
-	public void J22_Title_shows_the_recommendation_on_first_launch_only_and_sprites_by_language(string lang, string logo, string tutorial)
+	public void Title_shows_the_recommendation_on_first_launch_only_and_sprites_by_language(string lang, string logo, string tutorial)
 	{
 		Language(lang);
 		for (int launch = 1; launch <= 2; launch++)
@@ -61,7 +61,7 @@ public class TitleMenuTests : Scene
 	}
 
 	[Fact]
-	public void J23_skip_loads_with_a_bar_from_10pc_switching_at_0_9_and_a_debug_build_loads_at_once()
+	public void skip_loads_with_a_bar_from_10pc_switching_at_0_9_and_a_debug_build_loads_at_once()
 	{
 		var bar = Obj("bar");
 		bar.transform.localScale = new Vector3(2, 1, 1);
@@ -97,7 +97,7 @@ public class TitleMenuTests : Scene
 	}
 
 	[Fact]
-	public void J24_tutorial_shows_the_ad_and_its_tap_shows_start_starts_bgm_and_destroys_it()
+	public void tutorial_shows_the_ad_and_its_tap_shows_start_starts_bgm_and_destroys_it()
 	{
 		AdMobManager.instance = new AdMobManager();
 		var tuto = Obj("Tutorial", typeof(_Tst)).GetComponent<_Tst>();
@@ -117,7 +117,7 @@ public class TitleMenuTests : Scene
 	}
 
 	[Fact]
-	public void J25_menu_shows_levels_and_gold_every_0_3s_and_dims_the_selected_character()
+	public void menu_shows_levels_and_gold_every_0_3s_and_dims_the_selected_character()
 	{
 		var menu = Obj("Menu", typeof(MenuNguiUpdate)).GetComponent<MenuNguiUpdate>();
 		var labels = Enumerable.Range(0, 5).Select(i => Obj("Label" + i, typeof(UILabel)).GetComponent<UILabel>()).ToArray();
@@ -138,7 +138,7 @@ public class TitleMenuTests : Scene
 	}
 
 	[Fact]
-	public void J26_buy_dialog_Yes_buys_a_level_only_after_GoldFound_and_No_closes_it()
+	public void buy_dialog_Yes_buys_a_level_only_after_GoldFound_and_No_closes_it()
 	{
 		PlayerPrefs.SetInt("TotalGold", 500); PlayerPrefs.SetInt("CharacterNo", 2);
 		var menu = Obj("Menu", typeof(menu_ngui)).GetComponent<menu_ngui>();
@@ -168,7 +168,7 @@ public class TitleMenuTests : Scene
 	[Theory]
 	[InlineData("ja_JP.UTF-8", "StageNo_ja")]
 	[InlineData("en_US.UTF-8", "StageNo")]
-	public void J27_stage_scroll_opens_with_stages_up_to_CompNo_plus_1_closes_and_names_are_appended(string lang, string sprite)
+	public void stage_scroll_opens_with_stages_up_to_CompNo_plus_1_closes_and_names_are_appended(string lang, string sprite)
 	{
 		Language(lang);
 		PlayerPrefs.SetInt("CompNo", 2);
@@ -199,7 +199,7 @@ public class TitleMenuTests : Scene
 	}
 
 	[Fact]
-	public void J28_boss_buttons_send_Congratulation_and_special_to_BossFlag()
+	public void boss_buttons_send_Congratulation_and_special_to_BossFlag()
 	{
 		var flag = Obj("BossFlag", typeof(TitleMenuProbe));
 		var cong = Obj("CongNext", typeof(CongNext));
@@ -226,7 +226,7 @@ public class TitleMenuTests : Scene
 	[Theory]
 	[InlineData("ja_JP.UTF-8", 1, "review", "reviewYesA", "https://play.google.com/")]
 	[InlineData("en_US.UTF-8", 2, "review_eu", "reviewYes_eu", "itms-apps://itunes.apple.com/")]
-	public void J29_review_prompt_from_third_launch_until_reviewed_No_restarts_Yes_opens_store_Boo_records(string lang, int device, string sprite, string yesSprite, string store)
+	public void review_prompt_from_third_launch_until_reviewed_No_restarts_Yes_opens_store_Boo_records(string lang, int device, string sprite, string yesSprite, string store)
 	{
 		Language(lang);
 		PlayerPrefs.SetInt("device", device);
@@ -249,7 +249,7 @@ public class TitleMenuTests : Scene
 	}
 
 	[Fact]
-	public void J30_Sample_buttons_hide_show_and_refresh_the_ad()
+	public void Sample_buttons_hide_show_and_refresh_the_ad()
 	{
 		AdMobManager.instance = new AdMobManager { shown = true };
 		Obj("Sample", typeof(Sample));
