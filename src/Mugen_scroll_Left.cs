@@ -5,14 +5,14 @@ public class Mugen_scroll_Left : MonoBehaviour
 {
 	public float goal_pozi = -1.0f;
 
-	public float sokudo = -(0.1f);
+	public float sokudo = -0.1f;
 
 	private Vector3 StartPosi;
 
 	/// <summary>
 	/// Starting at the full interval makes the first unpaused frame step at once.
 	/// </summary>
-	private float time_update = (0.04f);
+	private float time_update = 0.04f;
 
 	public virtual void  Start ()
 	{
@@ -28,7 +28,7 @@ public class Mugen_scroll_Left : MonoBehaviour
 			if (time_update >= 0.04f)
 			{
 				// Subtracting keeps leftover time, but only one step runs per frame.
-				time_update -= (0.04f);
+				time_update -= 0.04f;
 				
 				float newX = this.transform.position.x + sokudo;
 				Vector3 position = this.transform.position;

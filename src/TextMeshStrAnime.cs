@@ -20,7 +20,7 @@ public class TextMeshStrAnime : MonoBehaviour
     {
         for (int ii = 0; ii <= TxtObjArr.Length - 1; ii++)
             TxtObjArr[ii].SetActiveRecursively(false);
-        for (int i = 0; i <= TxtObjArr.Length - 1; i = 1 + i)
+        for (int i = 0; i <= TxtObjArr.Length - 1; i++)
         {
             TxtObjArr[i].SetActiveRecursively(true);
             yield return new WaitForSeconds(sec);
