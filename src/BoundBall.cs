@@ -47,6 +47,8 @@ public class BoundBall : MonoBehaviour {
 		}
 		time_update-=0.02f;
 		{
+			// A step covers 0.02 s, or the whole frame when frames are longer.
+			float stepTime = Mathf.Max(Time.deltaTime, 0.02f);
 			// Pins depth to the starting z so the ball stays on the 2D plane whatever the
 			// controller does.
 			Vector3 position = transform.position;
@@ -80,7 +82,7 @@ public class BoundBall : MonoBehaviour {
 
 			}
 			if(character.isGrounded){
-				time_interval+=Mathf.Max(Time.deltaTime, 0.02f);
+				time_interval+=stepTime;
 				// On the ground the ball waits jumo_interval seconds, with horizontal speeds held
 				// at zero, then hops and restores the speeds kept in Start.
 				if(time_interval>=jumo_interval){
@@ -98,15 +100,14 @@ public class BoundBall : MonoBehaviour {
 					move0.x=0;
 				}
 			} else {
-				velocity.y += (Physics.gravity.y* Mathf.Max(Time.deltaTime, 0.02f) * jump_gravity);}  
+				velocity.y += (Physics.gravity.y* stepTime * jump_gravity);}  
 			
 			
 			
 			
 			
 			move0.y = move0.y + velocity.y;
-			// A step covers 0.02 s, or the whole frame when frames are longer.
-			move0 *= Mathf.Max(Time.deltaTime, 0.02f);
+			move0 *= stepTime;
 			
 			
 			if(rotat)

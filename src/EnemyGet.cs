@@ -28,6 +28,8 @@ public class EnemyGet : MonoBehaviour
 						// Subtracting rather than zeroing keeps the leftover time for the next
 						// frame.
 						time_update -= 0.02f;
+						// A step covers 0.02 s, or the whole frame when frames are longer.
+						float stepTime = Mathf.Max(Time.deltaTime, 0.02f);
 						Vector3 step;
 						float gravityStep;
 						Vector3 position;
@@ -42,9 +44,9 @@ public class EnemyGet : MonoBehaviour
 						// Gravity scales with jump_gravity. With gravity -9.81, a 0.02 s step and
 						// jump_gravity 1, velocity.y drops about 0.196 per step, so 0.6 turns
 						// downward after four steps.
-						gravityStep = Physics.gravity.y * Mathf.Max(Time.deltaTime, 0.02f) * jump_gravity;
+						gravityStep = Physics.gravity.y * stepTime * jump_gravity;
 						velocity.y = velocity.y + gravityStep;
-						step *= Mathf.Max(Time.deltaTime, 0.02f);
+						step *= stepTime;
 						this.gameObject.transform.position = (gameObject.transform.position + step);
 				}
 		}

@@ -58,6 +58,8 @@ public class PaintPlayer : MonoBehaviour {
 		}
 		time_update-=0.02f;
 		{//20ms周期で実行したい処理
+		// A step covers 0.02 s, or the whole frame when frames are longer.
+		float stepTime = Mathf.Max(Time.deltaTime, 0.02f);
 		Vector3 position = transform.position;
 		position.z = defaultZ;
 		transform.position = position;
@@ -127,7 +129,7 @@ public class PaintPlayer : MonoBehaviour {
 			St.jumpbutton = false;
 		}else{
 			St.jumpbutton = true;
-			velocity.y += (Physics.gravity.y* Mathf.Max(Time.deltaTime, 0.02f) * jump_gravity);
+			velocity.y += (Physics.gravity.y* stepTime * jump_gravity);
 			// Horizontal control in the air is scaled by inAirMultiplier.
 			move0.x= move0.x*inAirMultiplier;
 		}
@@ -144,8 +146,7 @@ public class PaintPlayer : MonoBehaviour {
 		}
 		move0.y = move0.y + velocity.y;
 		move0.y = move0.y + _gravity;
-		// A step covers 0.02 s, or the whole frame when frames are longer.
-				move0 *= Mathf.Max(Time.deltaTime, 0.02f);
+				move0 *= stepTime;
 		
 		
 		timepush+=Time.deltaTime;
