@@ -31,7 +31,7 @@ public class Magnet : MonoBehaviour
                 vec = (St._player.transform.position - collision.transform.position).normalized;
                 // Items within 0.5 units move 0.03 per step and farther ones move 0.15, so the
                 // pull slows near the magnet.
-                if (!(Vector3.Distance(collision.transform.position, transform.position) >= 0.5f))
+                if (Vector3.Distance(collision.transform.position, transform.position) < 0.5f)
                 {
                     collision.transform.position = collision.transform.position + vec * 0.03f;
                 }

@@ -9,7 +9,7 @@ public class ScoreItem : MonoBehaviour {
 
 	public virtual void OnTriggerEnter(Collider other) {
 		if (other.gameObject.tag == "Player") {
-			clone = ((GameObject)Instantiate(TextAnime, base.transform.position, base.transform.rotation));
+			clone = (GameObject)Instantiate(TextAnime, base.transform.position, base.transform.rotation);
 			// Each pickup adds exactly 5, matching the "+5" label sent to the spawned text.
 			St.St_ScoreInt += 5;
 			clone.SendMessage("TextChangeKan", "+5", SendMessageOptions.DontRequireReceiver);

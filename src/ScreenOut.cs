@@ -16,9 +16,9 @@ public class ScreenOut : MonoBehaviour {
 	public virtual void Start() {
 		// Edge markers share this object's parent, so they move with it rather than with this
 		// object; OnDestroy removes them with this object.
-		ScreenStart = ((GameObject)Instantiate(NullObj, base.transform.position, base.transform.rotation));
+		ScreenStart = (GameObject)Instantiate(NullObj, base.transform.position, base.transform.rotation);
 		ScreenStart.transform.parent = base.transform.parent;
-		ScreenEnd = ((GameObject)Instantiate(NullObj, base.transform.position, base.transform.rotation));
+		ScreenEnd = (GameObject)Instantiate(NullObj, base.transform.position, base.transform.rotation);
 		ScreenEnd.transform.parent = base.transform.parent;
 		// Markers are placed once; a camera that moves afterwards leaves them at the old screen
 		// bounds.
