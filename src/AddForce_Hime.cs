@@ -24,18 +24,15 @@ public class AddForce_Hime : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		float x = transform.position.x + MoveX;
 		Vector3 position = transform.position;
-		position.x = x;
+		position.x += MoveX;
 		transform.position = position;
-		float y = transform.position.y + MoveY;
 		position = transform.position;
-		position.y = y;
+		position.y += MoveY;
 		transform.position = position;
 		// Adds straight to the raw quaternion z component rather than to an Euler angle.
-		float z = transform.rotation.z + RotationZ;
 		Quaternion rotation = transform.rotation;
-		rotation.z = z;
+		rotation.z += RotationZ;
 		transform.rotation = rotation;
 	}
 	public virtual void OnTriggerEnter(Collider other)

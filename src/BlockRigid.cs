@@ -6,9 +6,8 @@ public class BlockRigid : UnityEngine.MonoBehaviour
 	private float time_update = 0.02f;
 	public virtual void Start()
 	{
-		int scale;
 		// Picks a scale from 8 to 10, because the upper bound of an integer Range is excluded.
-		scale = UnityEngine.Random.Range(8, 11);
+		int scale = UnityEngine.Random.Range(8, 11);
 		this.transform.localScale = new Vector3(scale, scale, 1f);
 		this.gameObject.rigidbody.AddForce(UnityEngine.Random.Range(150, 500), UnityEngine.Random.Range(50, 301), 0f);
 	}

@@ -12,9 +12,8 @@ public class Bullet1 : UnityEngine.MonoBehaviour
 		if (this.time_update >= 0.02f)
 		{
 			this.time_update -= 0.02f;
-			float y = transform.position.y + 0.2f;
 			Vector3 position = transform.position;
-			position.y = y;
+			position.y += 0.2f;
 			transform.position = position;
 		}
 	}

@@ -18,10 +18,8 @@ public class DemoSceneTarget : MonoBehaviour
 				hitEffect.Emit(30);
 				// Waiting one frame lets the burst start at the old spot before the target jumps.
 				yield return null;
-				Vector3 target;
 				// With the defaults, x falls in -5..8 and y in -4..4, on z = 0.
-				target = new Vector3(UnityEngine.Random.Range(minX, maxX), UnityEngine.Random.Range(minY, maxY), 0);
-				this.gameObject.transform.position = target;
+				this.gameObject.transform.position = new Vector3(UnityEngine.Random.Range(minX, maxX), UnityEngine.Random.Range(minY, maxY), 0);
 		}
 
 		public void Main()

@@ -30,24 +30,20 @@ public class EnemyGet : MonoBehaviour
 						time_update -= 0.02f;
 						// A step covers 0.02 s, or the whole frame when frames are longer.
 						float stepTime = Mathf.Max(Time.deltaTime, 0.02f);
-						Vector3 step;
-						float gravityStep;
-						Vector3 position;
-						position = gameObject.transform.position;
+						Vector3 position = gameObject.transform.position;
 						// Nothing here sets defaultZ, so the pickup stays on z = 0.
 						position.z = this.defaultZ;
 						this.gameObject.transform.position = position;
-						step = Vector3.zero;
+						Vector3 step = Vector3.zero;
 						// The step uses velocity from before this step's gravity change.
-						step.x = step.x + velocity.x;
-						step.y = step.y + velocity.y;
+						step.x += velocity.x;
+						step.y += velocity.y;
 						// Gravity scales with jump_gravity. With gravity -9.81, a 0.02 s step and
 						// jump_gravity 1, velocity.y drops about 0.196 per step, so 0.6 turns
 						// downward after four steps.
-						gravityStep = Physics.gravity.y * stepTime * jump_gravity;
-						velocity.y = velocity.y + gravityStep;
+						velocity.y += Physics.gravity.y * stepTime * jump_gravity;
 						step *= stepTime;
-						this.gameObject.transform.position = (gameObject.transform.position + step);
+						this.gameObject.transform.position = gameObject.transform.position + step;
 				}
 		}
 

@@ -20,44 +20,32 @@ public class HoleMovie : MonoBehaviour
 				// value leaves the hole in place.
 				if (i == 1)
 				{
-						Vector3 position;
-						float newY;
-						newY = (gameObject.transform.position.y + -1.5f);
-						position = gameObject.transform.position;
-						position.y = newY;
+						Vector3 position = gameObject.transform.position;
+						position.y -= 1.5f;
 						this.gameObject.transform.position = position;
 				}
 				else
 				{
 						if (i == 2)
 						{
-								Vector3 position;
-								float newY;
-								newY = (gameObject.transform.position.y + 1.5f);
-								position = gameObject.transform.position;
-								position.y = newY;
+								Vector3 position = gameObject.transform.position;
+								position.y += 1.5f;
 								this.gameObject.transform.position = position;
 						}
 						else
 						{
 								if (i == 3)
 								{
-										Vector3 position;
-										float newX;
-										newX = (gameObject.transform.position.x + -1.5f);
-										position = gameObject.transform.position;
-										position.x = newX;
+										Vector3 position = gameObject.transform.position;
+										position.x -= 1.5f;
 										this.gameObject.transform.position = position;
 								}
 								else
 								{
 										if (i == 4)
 										{
-												Vector3 position;
-												float newX;
-												newX = (gameObject.transform.position.x + 1.5f);
-												position = gameObject.transform.position;
-												position.x = newX;
+												Vector3 position = gameObject.transform.position;
+												position.x += 1.5f;
 												this.gameObject.transform.position = position;
 										}
 								}
@@ -73,38 +61,26 @@ public class HoleMovie : MonoBehaviour
 						// These names map differently from SwipOnKan: 3 moves right and 4 moves
 						// left here.
 						case "_Collider1":
-								Vector3 downPosition;
-								float downY;
-								downY = (gameObject.transform.position.y + -1.5f);
-								downPosition = gameObject.transform.position;
-								downPosition.y = downY;
+								Vector3 downPosition = gameObject.transform.position;
+								downPosition.y -= 1.5f;
 								this.gameObject.transform.position = downPosition;
 								break;
 
 						case "_Collider2":
-								Vector3 upPosition;
-								float upY;
-								upY = (gameObject.transform.position.y + 1.5f);
-								upPosition = gameObject.transform.position;
-								upPosition.y = upY;
+								Vector3 upPosition = gameObject.transform.position;
+								upPosition.y += 1.5f;
 								this.gameObject.transform.position = upPosition;
 								break;
 
 						case "_Collider3":
-								Vector3 rightPosition;
-								float rightX;
-								rightX = (gameObject.transform.position.x + 1.5f);
-								rightPosition = gameObject.transform.position;
-								rightPosition.x = rightX;
+								Vector3 rightPosition = gameObject.transform.position;
+								rightPosition.x += 1.5f;
 								this.gameObject.transform.position = rightPosition;
 								break;
 
 						case "_Collider4":
-								Vector3 leftPosition;
-								float leftX;
-								leftX = (gameObject.transform.position.x + -1.5f);
-								leftPosition = gameObject.transform.position;
-								leftPosition.x = leftX;
+								Vector3 leftPosition = gameObject.transform.position;
+								leftPosition.x -= 1.5f;
 								this.gameObject.transform.position = leftPosition;
 								break;
 

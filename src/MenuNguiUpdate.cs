@@ -47,7 +47,6 @@ public class MenuNguiUpdate : MonoBehaviour
             CharacterItem1.gameObject.transform.parent.gameObject.collider.enabled = true;
             CharacterItem2.gameObject.transform.parent.gameObject.collider.enabled = true;
             CharacterItem3.gameObject.transform.parent.gameObject.collider.enabled = true;
-            int characterNo;
             Color color0 = CharacterItem0.color;
             color0.a = 1;
             CharacterItem0.color = color0;
@@ -62,7 +61,7 @@ public class MenuNguiUpdate : MonoBehaviour
             CharacterItem3.color = color3;
             // Only CharacterNo 0 to 3 is disabled and dimmed to 30% alpha. Any other value leaves
             // all four selectable.
-            characterNo = PlayerPrefs.GetInt("CharacterNo");
+            int characterNo = PlayerPrefs.GetInt("CharacterNo");
             if (characterNo == 0)
             {
                 CharacterItem0.gameObject.transform.parent.gameObject.collider.enabled = false;

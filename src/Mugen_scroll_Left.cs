@@ -30,9 +30,8 @@ public class Mugen_scroll_Left : MonoBehaviour
 				// Subtracting keeps leftover time, but only one step runs per frame.
 				time_update -= 0.04f;
 				
-				float newX = this.transform.position.x + sokudo;
 				Vector3 position = this.transform.position;
-				position.x = newX;
+				position.x += sokudo;
 				this.transform.position = position;
 				
 				if (this.transform.localPosition.x <= goal_pozi)

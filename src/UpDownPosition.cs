@@ -28,9 +28,8 @@ public class UpDownPosition : MonoBehaviour
         if (time_update >= 0.04f)
         {
             time_update -= 0.04f;
-            float newY = transform.localPosition.y + speed;
             Vector3 localPosition = transform.localPosition;
-            localPosition.y = newY;
+            localPosition.y += speed;
             transform.localPosition = localPosition;
             // uplog tracks travel, not position, so up and down are relative to the start height.
             uplog += speed;
