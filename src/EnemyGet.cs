@@ -54,12 +54,9 @@ public class EnemyGet : MonoBehaviour
 				{
 						MoveXStopKan();
 				}
-				else
+				else if (other.gameObject.name == "Under")
 				{
-						if (other.gameObject.name == "Under")
-						{
-								UnityEngine.Object.Destroy(this.gameObject);
-						}
+						UnityEngine.Object.Destroy(this.gameObject);
 				}
 		}
 

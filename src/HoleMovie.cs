@@ -24,32 +24,23 @@ public class HoleMovie : MonoBehaviour
 						position.y -= 1.5f;
 						this.gameObject.transform.position = position;
 				}
-				else
+				else if (i == 2)
 				{
-						if (i == 2)
-						{
-								Vector3 position = gameObject.transform.position;
-								position.y += 1.5f;
-								this.gameObject.transform.position = position;
-						}
-						else
-						{
-								if (i == 3)
-								{
-										Vector3 position = gameObject.transform.position;
-										position.x -= 1.5f;
-										this.gameObject.transform.position = position;
-								}
-								else
-								{
-										if (i == 4)
-										{
-												Vector3 position = gameObject.transform.position;
-												position.x += 1.5f;
-												this.gameObject.transform.position = position;
-										}
-								}
-						}
+						Vector3 position = gameObject.transform.position;
+						position.y += 1.5f;
+						this.gameObject.transform.position = position;
+				}
+				else if (i == 3)
+				{
+						Vector3 position = gameObject.transform.position;
+						position.x -= 1.5f;
+						this.gameObject.transform.position = position;
+				}
+				else if (i == 4)
+				{
+						Vector3 position = gameObject.transform.position;
+						position.x += 1.5f;
+						this.gameObject.transform.position = position;
 				}
 		}
 

@@ -69,35 +69,26 @@ public class MenuNguiUpdate : MonoBehaviour
                 dimmed.a = 0.3f;
                 CharacterItem0.color = dimmed;
             }
-            else
+            else if (characterNo == 1)
             {
-                if (characterNo == 1)
-                {
-                    CharacterItem1.gameObject.transform.parent.gameObject.collider.enabled = false;
-                    Color dimmed = CharacterItem1.color;
-                    dimmed.a = 0.3f;
-                    CharacterItem1.color = dimmed;
-                }
-                else
-                {
-                    if (characterNo == 2)
-                    {
-                        CharacterItem2.gameObject.transform.parent.gameObject.collider.enabled = false;
-                        Color dimmed = CharacterItem2.color;
-                        dimmed.a = 0.3f;
-                        CharacterItem2.color = dimmed;
-                    }
-                    else
-                    {
-                        if (characterNo == 3)
-                        {
-                            CharacterItem3.gameObject.transform.parent.gameObject.collider.enabled = false;
-                            Color dimmed = CharacterItem3.color;
-                            dimmed.a = 0.3f;
-                            CharacterItem3.color = dimmed;
-                        }
-                    }
-                }
+                CharacterItem1.gameObject.transform.parent.gameObject.collider.enabled = false;
+                Color dimmed = CharacterItem1.color;
+                dimmed.a = 0.3f;
+                CharacterItem1.color = dimmed;
+            }
+            else if (characterNo == 2)
+            {
+                CharacterItem2.gameObject.transform.parent.gameObject.collider.enabled = false;
+                Color dimmed = CharacterItem2.color;
+                dimmed.a = 0.3f;
+                CharacterItem2.color = dimmed;
+            }
+            else if (characterNo == 3)
+            {
+                CharacterItem3.gameObject.transform.parent.gameObject.collider.enabled = false;
+                Color dimmed = CharacterItem3.color;
+                dimmed.a = 0.3f;
+                CharacterItem3.color = dimmed;
             }
         }
     }

@@ -30,26 +30,17 @@ public class MoveSecDelete : MonoBehaviour
         {
             x *= 1f;
         }
-        else
+        else if (St.St_ScoreInt <= 15)
         {
-            if (St.St_ScoreInt <= 15)
-            {
-                x *= 1.2f;
-            }
-            else
-            {
-                if (St.St_ScoreInt <= 20)
-                {
-                    x *= 1.3f;
-                }
-                else
-                {
-                    if (St.St_ScoreInt >= 21)
-                    {
-                        x *= 1.4f;
-                    }
-                }
-            }
+            x *= 1.2f;
+        }
+        else if (St.St_ScoreInt <= 20)
+        {
+            x *= 1.3f;
+        }
+        else if (St.St_ScoreInt >= 21)
+        {
+            x *= 1.4f;
         }
     }
 
